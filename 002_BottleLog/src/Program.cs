@@ -12,23 +12,7 @@ namespace BottleLog
             // Visual styles must be enabled before any form is created.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-
-            // Both connection names are the same and the PC type is fixed to standalone, so the
-            // multi-PC settings never select a different connection.
-            CoreConfig.Initialize(new CoreSettings
-            {
-                DatabaseName = "BottleLogDB",
-                StandaloneConnectionName = "BottleLog.Properties.Settings.StockConnectionString",
-                MultiPcConnectionName = "BottleLog.Properties.Settings.StockConnectionString",
-                CredentialFileName = "sqlcred_bottlelog.dat",
-                PcType = () => "StandAlone",
-                ServerPcName = () => "",
-                StorageLocation = () => Properties.Settings.Default.StorageLocation,
-                StorageLocationChanged = path => { Properties.Settings.Default.StorageLocation = path; Properties.Settings.Default.Save(); },
-                TrialDaysRemainingChanged = days => { Properties.Settings.Default.TrialDaysRemaining = days; Properties.Settings.Default.Save(); },
-                ProductName = "BottleLog",
-                FolderPrefix = "BottleLog-",
-            });
+            Configure();
 
             // A second instance exists when more than one process shares this executable's name;
             // the check matches by name only, so any other program with the same process name also
@@ -38,7 +22,29 @@ namespace BottleLog
                 Application.Exit();
                 return;
             }
+            if (!LicenseManager.Check()) return;
             Application.Run(new Prerequisites());
+        }
+
+        internal static void Configure()
+        {
+            // Both connection names are the same and the PC type is fixed to standalone, so the
+            // multi-PC settings never select a different connection.
+            CoreConfig.Initialize(new CoreSettings
+            {
+                DatabaseName = "BottleLogDB",
+                StandaloneConnectionName = "BottleLog.Properties.Settings.StockConnectionString",
+                MultiPcConnectionName = "BottleLog.Properties.Settings.StockConnectionString",
+                CredentialFileName = "sqlcred_bottlelog.dat",
+                SchemaScriptFileName = "BottleLogDB.sql",
+                PcType = () => "StandAlone",
+                ServerPcName = () => "",
+                StorageLocation = () => Properties.Settings.Default.StorageLocation,
+                StorageLocationChanged = path => { Properties.Settings.Default.StorageLocation = path; Properties.Settings.Default.Save(); },
+                TrialDaysRemainingChanged = days => { Properties.Settings.Default.TrialDaysRemaining = days; Properties.Settings.Default.Save(); },
+                ProductName = "BottleLog",
+                FolderPrefix = "BottleLog-",
+            });
         }
     }
 }

@@ -1,0 +1,64 @@
+using System;
+using System.Data.SqlClient;
+using System.Drawing;
+using System.Windows.Forms;
+using Melvalix.Core;
+
+namespace BottleLog
+{
+    /// <summary>
+    /// The start: makes sure the database is there and up to date, takes the day's backup, then
+    /// opens the main window and hides itself. Any failure ends the program with its message.
+    /// </summary>
+    public class Prerequisites : Form
+    {
+        public static string constring;
+
+        public Prerequisites()
+        {
+            BackColor = Theme.Background;
+            ClientSize = new Size(360, 90);
+            FormBorderStyle = FormBorderStyle.None;
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "BottleLog";
+            Controls.Add(new Label
+            {
+                Text = "Starting BottleLog...",
+                AutoSize = true,
+                Location = new Point(24, 32),
+                Font = new Font(Theme.FontFamily, 12f),
+            });
+            Theme.Apply(this);
+            Shown += Prerequisites_Shown;
+        }
+
+        /// <summary>Creates the database from its script when missing and runs pending migrations.</summary>
+        internal static void PrepareDatabase()
+        {
+            DatabaseRestore.EnsureServerDatabaseExists();
+            constring = ConnectionHelper.GetConnectionString();
+            using (var con = new SqlConnection(constring))
+            {
+                con.Open();
+                DatabaseUpdater.RunPendingMigrations(con);
+            }
+            AutoBackupManager.RunIfDue();
+        }
+
+        private void Prerequisites_Shown(object sender, EventArgs e)
+        {
+            try
+            {
+                PrepareDatabase();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "BottleLog", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Application.Exit();
+                return;
+            }
+            Hide();
+            new Form1().Show();
+        }
+    }
+}
