@@ -509,6 +509,9 @@ namespace BottleLog
                                 cmd2sale.ExecuteNonQuery();
                             }
 
+                            // Re-reads the picked item's stock, as add_manually does, so a later
+                            // sale by picking does not write a stale figure.
+                            getStock();
                             int rows = dgSoldItems.Rows.Cast<DataGridViewRow>().Count(row => row.Cells["Column1"].Value.ToString() != "");
                             string[] arr = new string[] { (rows + 1).ToString(), txtItemName.Text, txtQuantity.Text, DateTime.Now.ToShortTimeString() };
 
