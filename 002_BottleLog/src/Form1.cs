@@ -31,6 +31,7 @@ namespace BottleLog
 
             AddNavButton("SELL ITEMS", () => new SellItems());
             AddNavButton("ITEM-WISE SALE", () => new Report_Daily_ItemwiseSale());
+            AddNavButton("DAILY BALANCE SHEET", () => new Report_DailyBalanceSheet());
             AddNavButton("MONTHLY STATEMENT", () => new Report_MonthlyStatement());
             AddNavButton("IMPORT ITEMS", () => new Importdatafromexcel());
             AddNavButton("STORAGE", () => new Melvalix.Core.Storage());
