@@ -33,7 +33,9 @@ namespace BottleLog
         /// </summary>
         public void getItems()
         {
-            string cmd_string = "Select ProductId as [Id], ProductName as [Name],Category as [Category],Specification AS [Specification], PurchasePrice as [Purchase Cost],SellingPrice as [Sale Price] from Products";
+            // Qualified by Products, since the "Sold" filters join SaleMaster, which has the same
+            // three columns.
+            string cmd_string = "Select Products.ProductId as [Id], ProductName as [Name],Category as [Category],Specification AS [Specification], Products.PurchasePrice as [Purchase Cost],Products.SellingPrice as [Sale Price] from Products";
             string cmd_string2 = "";
             if (radioButtonAllItems.Checked)
             {

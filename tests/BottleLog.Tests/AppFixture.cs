@@ -58,6 +58,41 @@ namespace BottleLog.Tests
             }
         }
 
+        /// <summary>Runs act, closing each message box it shows; returns their texts.</summary>
+        public static System.Collections.Generic.List<string> AnswerMessages(Action act)
+        {
+            var seen = new System.Collections.Generic.List<string>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
+                    {
+                        Form f = Application.OpenForms[i];
+                        if (f.GetType().Name != "MessageBoxForm") continue;
+                        var text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                        seen.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                act();
+            }
+            return seen;
+        }
+
+        /// <summary>Calls a form's own private event handler, as its control would.</summary>
+        public static void Raise(object form, string handler, EventArgs e)
+        {
+            form.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(form, new object[] { null, e });
+        }
+
+        public static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
         public static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true)[0];

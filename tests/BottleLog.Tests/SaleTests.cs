@@ -42,5 +42,32 @@ namespace BottleLog.Tests
                 Assert.Equal("600", AppFixture.Find<TextBox>(form, "txtAmountPaidinManuallySell").Text);
             }
         }
+    
+        [Fact]
+        public void CounterWarnsAtMinStockRefusesMoreThanInStockAndStartsANewCustomerOnSpace()
+        {
+            using (SellItems form = OpenCounter(8, 6, 5))
+            {
+                Sell(form, "8901", "1");
+                Assert.True(AppFixture.Find<Panel>(form, "panelLowStockWarning").Visible);
+
+                Sell(form, "8901", "9");
+                Assert.Equal(5, AppFixture.Scalar("select CurrentStock from Products where ProductId=8"));
+                Assert.Equal(1, AppFixture.Scalar("select QuantitySold from SaleMaster where ProductId=8"));
+
+                AppFixture.Find<TextBox>(form, "txtAmountReceived").Text = "500";
+                Assert.Equal("380", AppFixture.Find<TextBox>(form, "txtAmountReturned").Text);
+
+                AppFixture.Raise(form, "SellManually_KeyDown", new KeyEventArgs(Keys.Space));
+                Assert.Equal("", form.dgSoldItems.Rows[0].Cells[0].Value);
+                Assert.Equal("0", AppFixture.Find<TextBox>(form, "txtAmountPaidinManuallySell").Text);
+            }
+            using (SellItems reopened = OpenCounter(8, 6, 5))
+            {
+                // Today's list comes back from today's text file, separator on top.
+                Assert.Equal("", reopened.dgSoldItems.Rows[0].Cells[0].Value);
+                Assert.Equal("Kingfisher Strong (650ml)", reopened.dgSoldItems.Rows[1].Cells[1].Value);
+            }
+        }
     }
 }
