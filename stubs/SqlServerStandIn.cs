@@ -256,6 +256,8 @@ namespace System.Data.SqlClient
         {
             string file = DatabaseFile(dataSource, database);
             if (!File.Exists(file)) throw new SqlException("Database '" + database + "' does not exist.");
+            // A Windows path names the same file here; SQLite opens it by its native name.
+            target = Path.GetFullPath(target.Replace('\\', Path.DirectorySeparatorChar));
             if (File.Exists(target)) File.Delete(target);
             using (var c = new SqliteConnection("Data Source=" + file + ";Version=3;"))
             {
