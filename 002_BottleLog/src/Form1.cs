@@ -33,6 +33,7 @@ namespace BottleLog
             AddNavButton("ITEM-WISE SALE", () => new Report_Daily_ItemwiseSale());
             AddNavButton("DAILY BALANCE SHEET", () => new Report_DailyBalanceSheet());
             AddNavButton("MONTHLY STATEMENT", () => new Report_MonthlyStatement());
+            AddNavButton("BALANCE SHEETS", () => new DMBalanceSheet());
             AddNavButton("IMPORT ITEMS", () => new Importdatafromexcel());
             AddNavButton("STORAGE", () => new Melvalix.Core.Storage());
 
