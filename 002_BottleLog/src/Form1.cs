@@ -36,12 +36,18 @@ namespace BottleLog
             AddNavButton("BALANCE SHEETS", () => new DMBalanceSheet());
             AddNavButton("IMPORT ITEMS", () => new Importdatafromexcel());
             AddNavButton("STORAGE", () => new Melvalix.Core.Storage());
+            AddNavAction("USERS", UsersDialog.ShowForAdmin);
 
             Theme.Apply(this);
             FormClosed += delegate { Application.Exit(); };
         }
 
         private void AddNavButton(string text, Func<Form> page)
+        {
+            AddNavAction(text, () => OpenPage(page()));
+        }
+
+        private void AddNavAction(string text, Action open)
         {
             var b = new Button
             {
@@ -59,7 +65,7 @@ namespace BottleLog
             {
                 foreach (Button other in panelNav.Controls) other.ForeColor = Theme.NavText;
                 b.ForeColor = Color.FromArgb(245, 176, 65);
-                OpenPage(page());
+                open();
             };
             panelNav.Controls.Add(b);
         }

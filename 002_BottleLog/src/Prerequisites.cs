@@ -45,6 +45,36 @@ namespace BottleLog
             AutoBackupManager.RunIfDue();
         }
 
+        /// <summary>
+        /// Asks for a password until it names a user (users log in by password alone); on a new
+        /// database, creates the admin from the first password instead. Null when cancelled.
+        /// </summary>
+        internal static string Login(Func<string, string> ask)
+        {
+            using (var con = new SqlConnection(constring))
+            {
+                con.Open();
+                using (var count = new SqlCommand("select count(*) from Users", con))
+                    if ((int)count.ExecuteScalar() == 0)
+                    {
+                        string adminPassword;
+                        while ((adminPassword = ask("No user yet. Choose the admin password:")) == "")
+                            MessageBox.Show("Please enter a password.");
+                        if (adminPassword == null) return null;
+                        UsersDialog.AddUser(con, "admin", adminPassword);
+                        return "admin";
+                    }
+            }
+            while (true)
+            {
+                string password = ask("Password:");
+                if (password == null) return null;
+                string user = UserAuth.FindUserByPassword(password);
+                if (user != null) return user;
+                MessageBox.Show(password == "" ? "Please enter your password." : "Wrong password.", "BottleLog", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
         private void Prerequisites_Shown(object sender, EventArgs e)
         {
             try
@@ -54,6 +84,11 @@ namespace BottleLog
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "BottleLog", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Application.Exit();
+                return;
+            }
+            if (Login(PasswordPrompt.Ask) == null)
+            {
                 Application.Exit();
                 return;
             }
