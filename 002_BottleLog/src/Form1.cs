@@ -36,6 +36,7 @@ namespace BottleLog
             AddNavButton("BALANCE SHEETS", () => new DMBalanceSheet());
             AddNavButton("IMPORT ITEMS", () => new Importdatafromexcel());
             AddNavButton("STORAGE", () => new Melvalix.Core.Storage());
+            AddNavButton("PLAN FEATURES", () => new Melvalix.Core.PlanFeatures());
             AddNavAction("USERS", UsersDialog.ShowForAdmin);
 
             Theme.Apply(this);
