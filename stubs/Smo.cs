@@ -57,7 +57,8 @@ namespace Microsoft.SqlServer.Management.Smo
         public ServerConnection ConnectionContext { get; private set; }
         internal string DataSource { get { return ConnectionContext.Connection.DataSource; } }
         public DatabaseCollection Databases { get { return new DatabaseCollection(this); } }
-        public ServerSettings Settings { get { return new ServerSettings(this); } }
+        private ServerSettings settings;
+        public ServerSettings Settings { get { return settings ?? (settings = new ServerSettings(this)); } }
 
         public void Refresh() { }
 
@@ -184,6 +185,117 @@ namespace Microsoft.SqlServer.Management.Smo
                 throw new SqlException("The database '" + Database + "' already exists; use WITH REPLACE.");
             SqlServerStandIn.KillConnections(srv.DataSource, Database);
             File.Copy(backup, target, true);
+        }
+    }
+}
+
+namespace Microsoft.SqlServer.Management.Smo.Wmi
+{
+    // The SQL Server configuration objects (services and network protocols) of this machine's
+    // instances, read from and saved to the SQL Server stand-in's instance state.
+    public enum ProviderArchitecture { Default, Use32bit, Use64bit }
+    public enum ServiceState { Unknown, Stopped, StartPending, StopPending, Running, ContinuePending, PausePending, Paused }
+
+    public class WmiConnectionInfo
+    {
+        public ProviderArchitecture ProviderArchitecture { get; set; }
+    }
+
+    public class ManagedComputer
+    {
+        public WmiConnectionInfo ConnectionSettings { get; } = new WmiConnectionInfo();
+
+        /// <summary>Services by name, e.g. MSSQL$SQLEXPRESS for the SQLEXPRESS instance.</summary>
+        public Lookup<Service> Services { get { return new Lookup<Service>(name => new Service(name.Substring(name.IndexOf('$') + 1))); } }
+        public Lookup<ServerInstance> ServerInstances { get { return new Lookup<ServerInstance>(name => new ServerInstance(name)); } }
+    }
+
+    public class Lookup<T>
+    {
+        private readonly Func<string, T> make;
+        internal Lookup(Func<string, T> make) { this.make = make; }
+        public T this[string name] { get { return make(name); } }
+    }
+
+    public class Service
+    {
+        private readonly string dataSource;
+
+        internal Service(string instance)
+        {
+            dataSource = ".\\" + instance;
+            Refresh();
+        }
+
+        public ServiceState ServiceState { get; private set; }
+
+        public void Stop() { ServiceState = ServiceState.Stopped; }
+        public void Start() { ServiceState = ServiceState.Running; }
+        public void Alter() { SqlServerStandIn.SetState(dataSource, "ServiceState", ServiceState.ToString()); }
+
+        public void Refresh()
+        {
+            ServiceState = (ServiceState)Enum.Parse(typeof(ServiceState), SqlServerStandIn.LoadState(dataSource)["ServiceState"]);
+        }
+    }
+
+    public class ServerInstance
+    {
+        private readonly string dataSource;
+        internal ServerInstance(string instance) { dataSource = ".\\" + instance; }
+        public Lookup<ServerProtocol> ServerProtocols { get { return new Lookup<ServerProtocol>(name => new ServerProtocol(dataSource, name)); } }
+    }
+
+    public class ServerProtocol
+    {
+        private readonly string dataSource, name;
+        private readonly Dictionary<string, string> state;
+
+        internal ServerProtocol(string dataSource, string name)
+        {
+            this.dataSource = dataSource;
+            this.name = name;
+            state = SqlServerStandIn.LoadState(dataSource);
+            IsEnabled = state[name + "Enabled"] == "True";
+            IPAddresses = new IPAddressList(state);
+        }
+
+        public bool IsEnabled { get; set; }
+        public IPAddressList IPAddresses { get; private set; }
+
+        public void Alter()
+        {
+            state[name + "Enabled"] = IsEnabled.ToString();
+            SqlServerStandIn.SaveState(dataSource, state);
+        }
+    }
+
+    /// <summary>The protocol's IP address entries; their TCP settings are kept in the instance state.</summary>
+    public class IPAddressList
+    {
+        private readonly Dictionary<string, string> state;
+        internal IPAddressList(Dictionary<string, string> state) { this.state = state; }
+        public ServerIPAddress this[int index] { get { return new ServerIPAddress(state, index); } }
+    }
+
+    public class ServerIPAddress
+    {
+        private readonly Dictionary<string, string> state;
+        private readonly int index;
+        internal ServerIPAddress(Dictionary<string, string> state, int index) { this.state = state; this.index = index; }
+        public Lookup<IPAddressProperty> IPAddressProperties { get { return new Lookup<IPAddressProperty>(name => new IPAddressProperty(state, "IP" + index + "." + name)); } }
+    }
+
+    public class IPAddressProperty
+    {
+        private readonly Dictionary<string, string> state;
+        private readonly string key;
+        internal IPAddressProperty(Dictionary<string, string> state, string key) { this.state = state; this.key = key; }
+
+        public object Value
+        {
+            get { string v; return state.TryGetValue(key, out v) ? v : ""; }
+            set { state[key] = Convert.ToString(value); }
         }
     }
 }

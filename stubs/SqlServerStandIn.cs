@@ -76,7 +76,7 @@ namespace System.Data.SqlClient
             var state = new Dictionary<string, string>
             {
                 { "LoginMode", "Integrated" }, { "SaPassword", "" }, { "ServiceState", "Running" },
-                { "TcpEnabled", "False" }, { "TcpPort", "" }, { "TcpDynamicPorts", "0" },
+                { "TcpEnabled", "False" }, { "IP10.TcpPort", "" }, { "IP10.TcpDynamicPorts", "0" },
             };
             string file = Path.Combine(InstanceFolder(dataSource), "instance.state");
             if (File.Exists(file))
@@ -102,11 +102,13 @@ namespace System.Data.SqlClient
             SaveState(dataSource, state);
         }
 
-        /// <summary>A SQL login (sa) needs mixed mode and the password the server holds.</summary>
+        /// <summary>The service must run; a SQL login (sa) needs mixed mode and the password the server holds.</summary>
         internal static void CheckLogin(SqlConnectionStringBuilder csb)
         {
-            if (string.IsNullOrEmpty(csb.UserID)) return;
             var state = LoadState(csb.DataSource);
+            if (state["ServiceState"] != "Running")
+                throw new SqlException("A network-related or instance-specific error occurred while establishing a connection to SQL Server. The server was not found or was not accessible.");
+            if (string.IsNullOrEmpty(csb.UserID)) return;
             if (state["LoginMode"] != "Mixed" || !string.Equals(csb.UserID, "sa", StringComparison.OrdinalIgnoreCase)
                 || state["SaPassword"] != csb.Password)
                 throw new SqlException("Login failed for user '" + csb.UserID + "'.");
