@@ -83,6 +83,34 @@ static class Example
         Console.WriteLine("TCP/IP enabled: " + tcp.IsEnabled + ", port " + tcp.IPAddresses[10].IPAddressProperties["TcpPort"].Value
             + ", dynamic ports '" + tcp.IPAddresses[10].IPAddressProperties["TcpDynamicPorts"].Value + "'"
             + ", service " + new ManagedComputer().Services["MSSQL$SQLEXPRESS"].ServiceState);
+
+        // An .xlsx written with XlsxWriter and read back with XlsxReader.
+        var workbook = new XlsxWriter();
+        XlsxSheet sheet = workbook.AddSheet("Stock");
+        sheet.Set(1, 1, "Stock on " + DateTime.Today.ToString("d"), XlsxStyle.Title);
+        sheet.SetHeader(2, 1, "Item");
+        sheet.SetHeader(2, 2, "Bottles");
+        sheet.SetHeader(2, 3, "Price");
+        sheet.SetHeader(2, 4, "Counted on");
+        sheet.SetHeader(2, 5, "Low");
+        sheet.Set(3, 1, "Server Gin", XlsxStyle.Bordered);
+        sheet.Set(3, 2, 5, XlsxStyle.Bordered);
+        sheet.Set(3, 3, 349.5m, XlsxStyle.Bold);
+        sheet.Set(3, 4, DateTime.Today, XlsxStyle.BoldBordered);
+        sheet.Set(3, 5, true);
+        sheet.Set(3, 6, null);
+        sheet.SetColumnWidth(1, 24);
+        sheet.SetColumnWidth(4, 14);
+        string xlsx = Path.Combine(storage, "Stock.xlsx");
+        workbook.Save(xlsx);
+        XlsxReader read = XlsxReader.Open(xlsx);
+        for (int row = 1; row <= read.RowCount; row++)
+        {
+            var cells = new List<string>();
+            for (int col = 1; col <= read.ColumnCount; col++) cells.Add(read.Text(row, col));
+            Console.WriteLine("Row " + row + " of " + xlsx + ": " + string.Join(" | ", cells));
+        }
+        Console.WriteLine("Counted on reads back as " + DateTime.FromOADate((double)read.Value(3, 4)).ToString("d"));
     }
 
     static void Exec(string connectionString, string sql)
