@@ -473,8 +473,7 @@ namespace System.Data.SqlClient
             {
                 if (s[i] != '\'') { i++; continue; }
                 parts.Add(s.Substring(start, i - start));
-                int j = i + 1;
-                while (j < s.Length && !(s[j] == '\'' && (j + 1 >= s.Length || s[j + 1] != '\''))) j += s[j] == '\'' ? 2 : 1;
+                int j = LiteralEnd(s, i);
                 parts.Add(s.Substring(i, Math.Min(s.Length, j + 1) - i));
                 start = i = j + 1;
             }
@@ -493,7 +492,7 @@ namespace System.Data.SqlClient
             for (int i = start; i < s.Length; i++)
             {
                 char c = s[i];
-                if (c == '\'') { i++; while (i < s.Length && !(s[i] == '\'' && (i + 1 >= s.Length || s[i + 1] != '\''))) i += s[i] == '\'' ? 2 : 1; }
+                if (c == '\'') i = LiteralEnd(s, i);
                 else if (c == '[') { while (i < s.Length && s[i] != ']') i++; }
                 else if (c == '(') depth++;
                 else if (c == ')') { depth--; if (!stopAtSemicolon && depth == 0) return i; }
@@ -509,13 +508,21 @@ namespace System.Data.SqlClient
             for (int i = 0; i < s.Length; i++)
             {
                 char c = s[i];
-                if (c == '\'') { i++; while (i < s.Length && !(s[i] == '\'' && (i + 1 >= s.Length || s[i + 1] != '\''))) i += s[i] == '\'' ? 2 : 1; }
+                if (c == '\'') i = LiteralEnd(s, i);
                 else if (c == '(') depth++;
                 else if (c == ')') depth--;
                 else if (c == sep && depth == 0) { list.Add(s.Substring(start, i - start)); start = i + 1; }
             }
             list.Add(s.Substring(start));
             return list;
+        }
+
+        /// <summary>The index of the quote that closes the literal opening at start ('' is a quote inside it).</summary>
+        private static int LiteralEnd(string s, int start)
+        {
+            int j = start + 1;
+            while (j < s.Length && !(s[j] == '\'' && (j + 1 >= s.Length || s[j + 1] != '\''))) j += s[j] == '\'' ? 2 : 1;
+            return j;
         }
 
         private static string StripComments(string s)
@@ -525,8 +532,7 @@ namespace System.Data.SqlClient
             {
                 if (s[i] == '\'')
                 {
-                    int j = i + 1;
-                    while (j < s.Length && !(s[j] == '\'' && (j + 1 >= s.Length || s[j + 1] != '\''))) j += s[j] == '\'' ? 2 : 1;
+                    int j = LiteralEnd(s, i);
                     sb.Append(s, i, Math.Min(s.Length, j + 1) - i);
                     i = j;
                 }
@@ -551,7 +557,7 @@ namespace System.Data.SqlClient
             for (int i = start; i < s.Length; i++)
             {
                 char c = s[i];
-                if (c == '\'') { i++; while (i < s.Length && !(s[i] == '\'' && (i + 1 >= s.Length || s[i + 1] != '\''))) i += s[i] == '\'' ? 2 : 1; }
+                if (c == '\'') i = LiteralEnd(s, i);
                 else if (c == '[') { while (i < s.Length && s[i] != ']') i++; }
                 else if (c == '(') depth++;
                 else if (c == ')') depth--;
