@@ -1,5 +1,6 @@
 extern alias app;
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using app::BottleLog;
 using Xunit;
@@ -42,22 +43,8 @@ namespace BottleLog.Tests
                 DataGridViewRow row = sheet.dgBalanceSheet.Rows[0];
                 Assert.Equal("Kingfisher", row.Cells["Item Name"].Value);
                 Assert.Equal(new object[] { "2", "6", "1", "0", "0", "3", "3", "3" },
-                    new[] { "Opening", "Received", "Sold", "Closing" }.SelectManyCells(row));
+                    new[] { 5, 6, 7, 8, 9, 10, 11, 12 }.Select(c => row.Cells[c].Value));
             }
-        }
-    }
-
-    internal static class GridCells
-    {
-        public static object[] SelectManyCells(this string[] figures, DataGridViewRow row)
-        {
-            var values = new System.Collections.Generic.List<object>();
-            foreach (string f in figures)
-            {
-                values.Add(row.Cells[f + " (Cases)"].Value);
-                values.Add(row.Cells[f + " (Bottles)"].Value);
-            }
-            return values.ToArray();
         }
     }
 }
