@@ -263,8 +263,8 @@ namespace BottleLog
         }
 
         /// <summary>
-        /// Sells the quantity of the item chosen in the combo. Stock is checked against the value
-        /// getStock last loaded into txtAvailableStock, not re-read here.
+        /// Sells the quantity of the item chosen in the combo. Stock is re-read with getStock into
+        /// txtAvailableStock first, so a sale by barcode just before does not leave it stale.
         /// </summary>
         public void add_manually()
         {
@@ -272,6 +272,7 @@ namespace BottleLog
             if (txtQuantity.Text != string.Empty)
             {
 
+                getStock();
                 SqlConnection con = new SqlConnection(Form1.constring);
                 DateTime a = dateTimePicker1.Value;
                 string query4 = "Select SellingPrice,PurchasePrice from Products where ProductId=@ProductId";
@@ -509,9 +510,6 @@ namespace BottleLog
                                 cmd2sale.ExecuteNonQuery();
                             }
 
-                            // Re-reads the picked item's stock, as add_manually does, so a later
-                            // sale by picking does not write a stale figure.
-                            getStock();
                             int rows = dgSoldItems.Rows.Cast<DataGridViewRow>().Count(row => row.Cells["Column1"].Value.ToString() != "");
                             string[] arr = new string[] { (rows + 1).ToString(), txtItemName.Text, txtQuantity.Text, DateTime.Now.ToShortTimeString() };
 

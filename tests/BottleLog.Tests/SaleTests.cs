@@ -15,7 +15,8 @@ namespace BottleLog.Tests
         {
             AppFixture.Exec("delete from Products; delete from SaleMaster");
             AppFixture.Exec("insert into Products (ProductId,ProductName,Category,Specification,CurrentStock,Barcode,PurchasePrice,SellingPrice,BottlesPerCase,Status,MinStock) " +
-                "values (" + productId + ",'Kingfisher','Strong','650ml'," + stock + ",'8901'," + "100,120,12,1," + minStock + ")");
+                "values (" + productId + ",'Kingfisher','Strong','650ml'," + stock + ",'8901'," + "100,120,12,1," + minStock + ")," +
+                "(9,'Smirnoff','Vodka','180ml',5,'890100004',100,120,12,1,6)");
             var form = new SellItems();
             form.Show();
             return form;
@@ -44,16 +45,19 @@ namespace BottleLog.Tests
         }
     
         [Fact]
-        public void CounterWarnsAtMinStockRefusesMoreThanInStockAndStartsANewCustomerOnSpace()
+        public void BarcodeSaleOfALowItemWarnsWhileAnotherIsPickedRefusesMoreThanInStockAndStartsANewCustomerOnSpace()
         {
-            using (SellItems form = OpenCounter(8, 6, 5))
+            using (SellItems form = OpenCounter(8, 28, 5))
             {
-                Sell(form, "8901", "1");
+                // Kingfisher (well stocked) stays picked; Smirnoff had 5 against a minimum of 6.
+                Sell(form, "890100004", "1");
+                Assert.Equal(8, AppFixture.Find<ComboBox>(form, "comboMedName").SelectedValue);
                 Assert.True(AppFixture.Find<Panel>(form, "panelLowStockWarning").Visible);
+                Assert.Equal("Please Purchase Smirnoff Vodka (180ml).\r\nAvailable Stock is 4 Only.", AppFixture.Find<TextBox>(form, "labelLowStockWarning").Text);
 
-                Sell(form, "8901", "9");
-                Assert.Equal(5, AppFixture.Scalar("select CurrentStock from Products where ProductId=8"));
-                Assert.Equal(1, AppFixture.Scalar("select QuantitySold from SaleMaster where ProductId=8"));
+                Sell(form, "890100004", "9");
+                Assert.Equal(4, AppFixture.Scalar("select CurrentStock from Products where ProductId=9"));
+                Assert.Equal(1, AppFixture.Scalar("select QuantitySold from SaleMaster where ProductId=9"));
 
                 AppFixture.Find<TextBox>(form, "txtAmountReceived").Text = "500";
                 Assert.Equal("380", AppFixture.Find<TextBox>(form, "txtAmountReturned").Text);
@@ -62,11 +66,11 @@ namespace BottleLog.Tests
                 Assert.Equal("", form.dgSoldItems.Rows[0].Cells[0].Value);
                 Assert.Equal("0", AppFixture.Find<TextBox>(form, "txtAmountPaidinManuallySell").Text);
             }
-            using (SellItems reopened = OpenCounter(8, 6, 5))
+            using (SellItems reopened = OpenCounter(8, 28, 5))
             {
                 // Today's list comes back from today's text file, separator on top.
                 Assert.Equal("", reopened.dgSoldItems.Rows[0].Cells[0].Value);
-                Assert.Equal("Kingfisher Strong (650ml)", reopened.dgSoldItems.Rows[1].Cells[1].Value);
+                Assert.Equal("Smirnoff Vodka (180ml)", reopened.dgSoldItems.Rows[1].Cells[1].Value);
             }
         }
     }
