@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Melvalix.Core;
 
@@ -44,6 +45,18 @@ namespace BottleLog
                 TrialDaysRemainingChanged = days => { Properties.Settings.Default.TrialDaysRemaining = days; Properties.Settings.Default.Save(); },
                 ProductName = "BottleLog",
                 FolderPrefix = "BottleLog-",
+                // One row for each screen on the main window's bar; no screen is limited by plan.
+                PlanFeatures = new List<PlanFeatureInfo>
+                {
+                    new PlanFeatureInfo("Sell Items", "Starter"),
+                    new PlanFeatureInfo("Item-wise Sale", "Starter"),
+                    new PlanFeatureInfo("Daily Balance Sheet", "Starter"),
+                    new PlanFeatureInfo("Monthly Statement", "Starter"),
+                    new PlanFeatureInfo("Balance Sheets", "Starter"),
+                    new PlanFeatureInfo("Import Items", "Starter"),
+                    new PlanFeatureInfo("Storage", "Starter"),
+                    new PlanFeatureInfo("Users", "Starter"),
+                },
             });
         }
     }

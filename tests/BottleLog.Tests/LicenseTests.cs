@@ -1,6 +1,8 @@
 extern alias app;
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using app::Melvalix.Core;
 using Xunit;
 using Settings = app::BottleLog.Properties.Settings;
@@ -26,7 +28,7 @@ namespace BottleLog.Tests
         }
 
         [Fact]
-        public void AFreshTrialPassesAndReportsItsDays()
+        public void AFreshTrialPassesReportsItsDaysAndPlanFeaturesListsEveryScreen()
         {
             Settings.Default.TrialDaysRemaining = -1;
             Assert.Null(LicenseManager.Evaluate(DateTimeOffset.Now.AddDays(-4)));
@@ -34,6 +36,15 @@ namespace BottleLog.Tests
             Assert.Null(LicenseManager.Evaluate(DateTimeOffset.Now));
             Assert.Equal(26, Settings.Default.TrialDaysRemaining);
             Assert.Equal("Pro", LicenseTier.Current);
+
+            // Plan Features lists each screen of the bar, as Program.Configure sets them, in every plan.
+            using (var plans = new PlanFeatures())
+            {
+                var labels = AppFixture.Field<Panel>(plans, "pnlFeatureRows").Controls.OfType<Label>().ToList();
+                Assert.Equal(new[] { "Sell Items", "Item-wise Sale", "Daily Balance Sheet", "Monthly Statement", "Balance Sheets", "Import Items", "Storage", "Users" },
+                    labels.Where(l => l.Text != "✓" && l.Text != "—").Select(l => l.Text));
+                Assert.Equal(24, labels.Count(l => l.Text == "✓"));
+            }
         }
 
         [Fact]
