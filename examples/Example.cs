@@ -80,8 +80,8 @@ static class Example
         Console.WriteLine("Login mode: " + new Server(".\\SQLEXPRESS").Settings.LoginMode);
         Console.WriteLine("sa login with the saved password works: " + (saPassword == SqlCredentialStore.Load())
             + " / " + Scalar(ServerMaster.Replace("Integrated Security=True", "User ID=sa;Password=" + saPassword), "select @@ServerName"));
-        Console.WriteLine("TCP/IP enabled: " + tcp.IsEnabled + ", port " + tcp.IPAddresses[10].IPAddressProperties["TcpPort"].Value
-            + ", dynamic ports '" + tcp.IPAddresses[10].IPAddressProperties["TcpDynamicPorts"].Value + "'"
+        Console.WriteLine("TCP/IP enabled: " + tcp.IsEnabled + ", port " + tcp.IPAddresses["IPAll"].IPAddressProperties["TcpPort"].Value
+            + ", dynamic ports '" + tcp.IPAddresses["IPAll"].IPAddressProperties["TcpDynamicPorts"].Value + "'"
             + ", service " + new ManagedComputer().Services["MSSQL$SQLEXPRESS"].ServiceState);
 
         // An .xlsx written with XlsxWriter and read back with XlsxReader.

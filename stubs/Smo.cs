@@ -275,15 +275,15 @@ namespace Microsoft.SqlServer.Management.Smo.Wmi
     {
         private readonly Dictionary<string, string> state;
         internal IPAddressList(Dictionary<string, string> state) { this.state = state; }
-        public ServerIPAddress this[int index] { get { return new ServerIPAddress(state, index); } }
+        public ServerIPAddress this[string name] { get { return new ServerIPAddress(state, name); } }
     }
 
     public class ServerIPAddress
     {
         private readonly Dictionary<string, string> state;
-        private readonly int index;
-        internal ServerIPAddress(Dictionary<string, string> state, int index) { this.state = state; this.index = index; }
-        public Lookup<IPAddressProperty> IPAddressProperties { get { return new Lookup<IPAddressProperty>(name => new IPAddressProperty(state, "IP" + index + "." + name)); } }
+        private readonly string entry;
+        internal ServerIPAddress(Dictionary<string, string> state, string entry) { this.state = state; this.entry = entry; }
+        public Lookup<IPAddressProperty> IPAddressProperties { get { return new Lookup<IPAddressProperty>(name => new IPAddressProperty(state, entry + "." + name)); } }
     }
 
     public class IPAddressProperty

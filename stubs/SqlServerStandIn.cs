@@ -76,7 +76,7 @@ namespace System.Data.SqlClient
             var state = new Dictionary<string, string>
             {
                 { "LoginMode", "Integrated" }, { "SaPassword", "" }, { "ServiceState", "Running" },
-                { "TcpEnabled", "False" }, { "IP10.TcpPort", "" }, { "IP10.TcpDynamicPorts", "0" },
+                { "TcpEnabled", "False" }, { "IPAll.TcpPort", "" }, { "IPAll.TcpDynamicPorts", "0" },
             };
             string file = Path.Combine(InstanceFolder(dataSource), "instance.state");
             if (File.Exists(file))

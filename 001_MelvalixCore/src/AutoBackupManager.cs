@@ -42,9 +42,10 @@ namespace Melvalix.Core
             try
             {
                 string pc = CoreConfig.PcType;
-                // Exact, case-sensitive match: any other PC type, including "Client", returns
-                // without a backup, a cleanup or a log line.
-                if (pc != "Server" && pc != "StandAlone") return;
+                // Matched ignoring case: any other PC type, including "Client", returns without a
+                // backup, a cleanup or a log line.
+                bool server = string.Equals(pc, "Server", StringComparison.OrdinalIgnoreCase);
+                if (!server && !string.Equals(pc, "StandAlone", StringComparison.OrdinalIgnoreCase)) return;
 
                 string root = CoreConfig.StorageLocation;
                 if (string.IsNullOrEmpty(root)) return;
@@ -67,7 +68,7 @@ namespace Melvalix.Core
                     // The backup methods name their files "{DatabaseName}_..."; the move below is
                     // what brings the file under the "AutoBackup_" prefix the checks and the
                     // cleanup look for.
-                    string produced = (pc == "Server")
+                    string produced = server
                         ? DatabaseBackup.BackupServerDatabase(autoBackupFolder)
                         : DatabaseBackup.BackupStandaloneDatabase(autoBackupFolder);
 

@@ -1,3 +1,4 @@
+using System;
 using System.Configuration;
 using System.Data.SqlClient;
 
@@ -30,14 +31,14 @@ namespace Melvalix.Core
             CoreSettings cfg = CoreConfig.Current;
             string pcType = CoreConfig.PcType;
 
-            if (pcType == "Server")
+            if (string.Equals(pcType, "Server", StringComparison.OrdinalIgnoreCase))
             {
                 // Throws NullReferenceException if no connection string has this name, and then
                 // nothing is cached.
                 cachedConnectionString = ConfigurationManager.ConnectionStrings[
                     cfg.MultiPcConnectionName].ConnectionString;
             }
-            else if (pcType == "Client")
+            else if (string.Equals(pcType, "Client", StringComparison.OrdinalIgnoreCase))
             {
                 // A missing stored login gives an empty password instead of an error, so the
                 // failure shows up only when the connection opens.

@@ -21,7 +21,7 @@ namespace Melvalix.Core
         public string CredentialFileName { get; set; }
         public string SchemaScriptFileName { get; set; }
 
-        /// <returns>"SERVER" | "LOCAL" | "SERVER-LOCAL" (read from Settings.esp by the caller).</returns>
+        /// <returns>"Server" | "Client" | "StandAlone", in any case (read from Settings.esp by the caller).</returns>
         public Func<string> PcType { get; set; }
         public Func<string> ServerPcName { get; set; }
         public Func<string> StorageLocation { get; set; }

@@ -83,10 +83,10 @@ namespace Melvalix.Core
             var instance = managedComputer.ServerInstances[@"SQLEXPRESS"];
             var protocol = instance.ServerProtocols["Tcp"];
             protocol.IsEnabled = true;
-            // An empty TcpDynamicPorts value turns off dynamic port assignment so the static
-            // TcpPort below is the one used.
-            protocol.IPAddresses[10].IPAddressProperties["TcpDynamicPorts"].Value = "";
-            protocol.IPAddresses[10].IPAddressProperties["TcpPort"].Value = "1433";
+            // The IPAll entry holds the settings for every address. An empty TcpDynamicPorts value
+            // turns off dynamic port assignment so the static TcpPort below is the one used.
+            protocol.IPAddresses["IPAll"].IPAddressProperties["TcpDynamicPorts"].Value = "";
+            protocol.IPAddresses["IPAll"].IPAddressProperties["TcpPort"].Value = "1433";
             protocol.Alter();
 
             // The service is started even if it was already stopped on entry. The new TCP settings

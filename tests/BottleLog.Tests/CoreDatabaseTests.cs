@@ -8,6 +8,7 @@ using app::Microsoft.SqlServer.Management.Common;
 using Xunit;
 using Server = app::Microsoft.SqlServer.Management.Smo.Server;
 using SqlConnection = app::System.Data.SqlClient.SqlConnection;
+using SqlConnectionStringBuilder = app::System.Data.SqlClient.SqlConnectionStringBuilder;
 
 namespace BottleLog.Tests
 {
@@ -58,6 +59,34 @@ namespace BottleLog.Tests
             Assert.True(backedUp);
             Assert.Equal("From standalone", AppFixture.Scalar("select ProductName from Products"));
             Assert.Equal(1, AppFixture.Scalar("select count(*) from Products"));
+        }
+
+        [Fact]
+        public void PcTypeIsMatchedIgnoringCaseForTheAutoBackupAndTheConnection()
+        {
+            CoreSettings cfg = CoreConfig.Current;
+            Func<string> pcType = cfg.PcType, storage = cfg.StorageLocation;
+            var cache = typeof(ConnectionHelper).GetField("cachedConnectionString", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            string folder = Path.Combine(app.Root, "server-pc");
+            try
+            {
+                cfg.StorageLocation = () => folder;
+                cfg.PcType = () => "SERVER";
+                AutoBackupManager.RunIfDue();
+                Assert.Single(Directory.GetFiles(Path.Combine(folder, "BottleLog-AutoBackups"), "AutoBackup_*.bak"));
+
+                cfg.PcType = () => "CLIENT";
+                cache.SetValue(null, null);
+                var client = new SqlConnectionStringBuilder(ConnectionHelper.GetConnectionString());
+                Assert.Equal("sa", client.UserID);
+                Assert.EndsWith("\\SQLEXPRESS", client.DataSource);
+            }
+            finally
+            {
+                cfg.PcType = pcType;
+                cfg.StorageLocation = storage;
+                cache.SetValue(null, null);
+            }
         }
 
         [Fact]
