@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Configuration;
@@ -73,9 +74,9 @@ namespace BottleLog
                 dt2.Rows.Clear();
                 string query = "Select QuantitySold from SaleMaster where date=@date and ProductId=@productId";
                 SqlCommand com = new SqlCommand(query, con);
-                // The date is sent as "MM/dd/yyyy" text, so matching rows depends on the server
-                // reading that format as month first.
-                com.Parameters.AddWithValue("@date", dateTimePicker1.Value.ToString("MM/dd/yyyy"));
+                // The date is sent as a date value, so matching rows does not depend on the
+                // server's date settings.
+                com.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
                 com.Parameters.AddWithValue("@productId", dt1.Rows[i][0]);
                 SqlDataAdapter sda = new SqlDataAdapter();
                 sda.SelectCommand = com;
@@ -92,7 +93,7 @@ namespace BottleLog
                 dt3.Rows.Clear();
                 String q1 = "Select quantity from PurchaseMaster where date=@date and ProductId=@productId";
                 SqlCommand c1 = new SqlCommand(q1, con);
-                c1.Parameters.AddWithValue("@date", dateTimePicker1.Value.ToString("MM/dd/yyyy"));
+                c1.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
                 c1.Parameters.AddWithValue("@productId", dt1.Rows[i][0]);
                 SqlDataAdapter sd1 = new SqlDataAdapter();
                 sd1.SelectCommand = c1;
@@ -113,7 +114,7 @@ namespace BottleLog
                 // openingbalance,closingbalance
                 String q2 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock where date=@date and ProductId=@productId";
                 SqlCommand c2 = new SqlCommand(q2, con);
-                c2.Parameters.AddWithValue("@date", dateTimePicker1.Value.ToString("MM/dd/yyyy"));
+                c2.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
                 c2.Parameters.AddWithValue("@productId", dt1.Rows[i][0]);
                 SqlDataAdapter sd2 = new SqlDataAdapter();
                 sd2.SelectCommand = c2;
@@ -285,7 +286,7 @@ namespace BottleLog
 
             SqlConnection con = new SqlConnection(Form1.constring);
             SqlCommand command = new SqlCommand(query, con);
-            command.Parameters.AddWithValue("@date", dateTimePicker1.Value.ToString("MM/dd/yyyy"));
+            command.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
             dt1 = new DataTable();
 
             try
@@ -311,11 +312,11 @@ namespace BottleLog
             obj.Opacity = 0;
             obj.Show();
             // This steps the dimming form's opacity from 0.0 to 0.9. The text "0.i" is read with
-            // the current culture, so it depends on a culture that uses '.' as the decimal sign.
+            // the invariant culture, so a culture with another decimal sign reads it the same.
             for (int i = 0; i < 10; i++)
             {
                 var ii = "0." + i + "";
-                obj.Opacity = Convert.ToDouble(ii);
+                obj.Opacity = Convert.ToDouble(ii, CultureInfo.InvariantCulture);
             }
 
             Report_DailyBalanceSheet_MLwise r = new Report_DailyBalanceSheet_MLwise();
@@ -330,7 +331,7 @@ namespace BottleLog
             for (int i = 0; i < 10; i++)//Gray Effect
             {
                 var ii = "0." + i + "";
-                obj.Opacity = Convert.ToDouble(ii);
+                obj.Opacity = Convert.ToDouble(ii, CultureInfo.InvariantCulture);
             }
 
             Report_DailyBalanceSheet_CaseBottlewise r = new Report_DailyBalanceSheet_CaseBottlewise();

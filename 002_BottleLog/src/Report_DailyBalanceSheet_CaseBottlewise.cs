@@ -110,7 +110,7 @@ namespace BottleLog
                 using (var con = new SqlConnection(Form1.constring))
                 using (var cmd = new SqlCommand(query, con))
                 {
-                    cmd.Parameters.AddWithValue("@date", dateTimePicker1.Value.ToString("MM/dd/yyyy"));
+                    cmd.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
                     new SqlDataAdapter(cmd).Fill(items);
                 }
             }

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 
@@ -104,23 +105,23 @@ namespace BottleLog
                 // to fetch every current item data if sale happened
                 dtSaleStrong650.Rows.Clear();
                 // The picker shows dd/MM/yyyy, but the date sent to the query is formatted
-                // MM/dd/yyyy. The month-first form is what the query compares against the date
-                // column.
-                string sqlSaleStrong650 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='650ml' and Category='Strong'";
+                // MM/dd/yyyy in the invariant culture, so the '/' stays whatever this machine's
+                // culture. The month-first form is what the query compares against the date column.
+                string sqlSaleStrong650 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='650ml' and Category='Strong'";
                 SqlCommand cmdSaleStrong650 = new SqlCommand(sqlSaleStrong650, con);
                 cmdSaleStrong650.Parameters.AddWithValue("@ProductName", dts.Rows[i][0]);
                 SqlDataAdapter adapterSaleStrong650 = new SqlDataAdapter { SelectCommand = cmdSaleStrong650 };
                 adapterSaleStrong650.Fill(dtSaleStrong650);
                 
                 dtSaleStrong500.Rows.Clear();
-                string sqlSaleStrong500 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='500ml' and Category='Strong'";
+                string sqlSaleStrong500 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='500ml' and Category='Strong'";
                 SqlCommand cmdSaleStrong500 = new SqlCommand(sqlSaleStrong500, con);
                 cmdSaleStrong500.Parameters.AddWithValue("@ProductName", dts.Rows[i][0]);
                 SqlDataAdapter adapterSaleStrong500 = new SqlDataAdapter { SelectCommand = cmdSaleStrong500 };
                 adapterSaleStrong500.Fill(dtSaleStrong500);
 
                 dtSaleStrong330.Rows.Clear();
-                string sqlSaleStrong330 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='330ml' and Category='Strong'";
+                string sqlSaleStrong330 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='330ml' and Category='Strong'";
                 SqlCommand cmdSaleStrong330 = new SqlCommand(sqlSaleStrong330, con);
                 cmdSaleStrong330.Parameters.AddWithValue("@ProductName", dts.Rows[i][0]);
                 SqlDataAdapter adapterSaleStrong330 = new SqlDataAdapter { SelectCommand = cmdSaleStrong330 };
@@ -128,7 +129,7 @@ namespace BottleLog
 
                 // to fetch every current item data if purchase happened
                 dtStockStrong650.Rows.Clear();
-                string sqlStockStrong650 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='650ml' and Category='Strong'";
+                string sqlStockStrong650 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='650ml' and Category='Strong'";
                 SqlCommand cmdStockStrong650 = new SqlCommand(sqlStockStrong650, con);
                 cmdStockStrong650.Parameters.AddWithValue("@ProductName", dts.Rows[i][0]);
                 SqlDataAdapter adapterStockStrong650 = new SqlDataAdapter { SelectCommand = cmdStockStrong650 };
@@ -142,7 +143,7 @@ namespace BottleLog
                 }
 
                 dtStockStrong500.Rows.Clear();
-                string sqlStockStrong500 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='500ml' and Category='Strong'";
+                string sqlStockStrong500 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='500ml' and Category='Strong'";
                 SqlCommand cmdStockStrong500 = new SqlCommand(sqlStockStrong500, con);
                 cmdStockStrong500.Parameters.AddWithValue("@ProductName", dts.Rows[i][0]);
                 SqlDataAdapter adapterStockStrong500 = new SqlDataAdapter { SelectCommand = cmdStockStrong500 };
@@ -154,7 +155,7 @@ namespace BottleLog
                 }
 
                 dtStockStrong330.Rows.Clear();
-                string sqlStockStrong330 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='330ml' and Category='Strong'";
+                string sqlStockStrong330 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='330ml' and Category='Strong'";
                 SqlCommand cmdStockStrong330 = new SqlCommand(sqlStockStrong330, con);
                 cmdStockStrong330.Parameters.AddWithValue("@ProductName", dts.Rows[i][0]);
                 SqlDataAdapter adapterStockStrong330 = new SqlDataAdapter { SelectCommand = cmdStockStrong330 };
@@ -167,19 +168,19 @@ namespace BottleLog
 
                 // to fetch every closing stock
                     dtOpeningBalanceStrong650.Rows.Clear();
-                    string sqlOpeningBalanceStrong650 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='650ml' and Category='Strong'";
+                    string sqlOpeningBalanceStrong650 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='650ml' and Category='Strong'";
                     SqlCommand cmdOpeningBalanceStrong650 = new SqlCommand(sqlOpeningBalanceStrong650, con);
                     cmdOpeningBalanceStrong650.Parameters.AddWithValue("@ProductName", dts.Rows[i][0]);
                     SqlDataAdapter adapterOpeningBalanceStrong650 = new SqlDataAdapter { SelectCommand = cmdOpeningBalanceStrong650 };
                     adapterOpeningBalanceStrong650.Fill(dtOpeningBalanceStrong650);
                     dtOpeningBalanceStrong500.Rows.Clear();
-                    string sqlOpeningBalanceStrong500 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='500ml' and Category='Strong'";
+                    string sqlOpeningBalanceStrong500 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='500ml' and Category='Strong'";
                     SqlCommand cmdOpeningBalanceStrong500 = new SqlCommand(sqlOpeningBalanceStrong500, con);
                     cmdOpeningBalanceStrong500.Parameters.AddWithValue("@ProductName", dts.Rows[i][0]);
                     SqlDataAdapter adapterOpeningBalanceStrong500 = new SqlDataAdapter { SelectCommand = cmdOpeningBalanceStrong500 };
                     adapterOpeningBalanceStrong500.Fill(dtOpeningBalanceStrong500);
                     dtOpeningBalanceStrong330.Rows.Clear();
-                    string sqlOpeningBalanceStrong330 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='330ml' and Category='Strong'";
+                    string sqlOpeningBalanceStrong330 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='330ml' and Category='Strong'";
                     SqlCommand cmdOpeningBalanceStrong330 = new SqlCommand(sqlOpeningBalanceStrong330, con);
                     cmdOpeningBalanceStrong330.Parameters.AddWithValue("@ProductName", dts.Rows[i][0]);
                     SqlDataAdapter adapterOpeningBalanceStrong330 = new SqlDataAdapter { SelectCommand = cmdOpeningBalanceStrong330 };
@@ -351,19 +352,19 @@ namespace BottleLog
             {
                 //to fetch every current item data if sale happened
                 dtSaleMild650.Rows.Clear();
-                string sqlSaleMild650 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='650ml' and Category='Mild'";
+                string sqlSaleMild650 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='650ml' and Category='Mild'";
                 SqlCommand cmdSaleMild650 = new SqlCommand(sqlSaleMild650, con);
                 cmdSaleMild650.Parameters.AddWithValue("@ProductName", dtm.Rows[i][0]);
                 SqlDataAdapter adapterSaleMild650 = new SqlDataAdapter { SelectCommand = cmdSaleMild650 };
                 adapterSaleMild650.Fill(dtSaleMild650);
                 dtSaleMild500.Rows.Clear();
-                string sqlSaleMild500 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='500ml' and Category='Mild'";
+                string sqlSaleMild500 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='500ml' and Category='Mild'";
                 SqlCommand cmdSaleMild500 = new SqlCommand(sqlSaleMild500, con);
                 cmdSaleMild500.Parameters.AddWithValue("@ProductName", dtm.Rows[i][0]);
                 SqlDataAdapter adapterSaleMild500 = new SqlDataAdapter { SelectCommand = cmdSaleMild500 };
                 adapterSaleMild500.Fill(dtSaleMild500);
                 dtSaleMild330.Rows.Clear();
-                string sqlSaleMild330 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='330ml' and Category='Mild'";
+                string sqlSaleMild330 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='330ml' and Category='Mild'";
                 SqlCommand cmdSaleMild330 = new SqlCommand(sqlSaleMild330, con);
                 cmdSaleMild330.Parameters.AddWithValue("@ProductName", dtm.Rows[i][0]);
                 SqlDataAdapter adapterSaleMild330 = new SqlDataAdapter { SelectCommand = cmdSaleMild330 };
@@ -371,7 +372,7 @@ namespace BottleLog
 
                 // to fetch every current item data if purchase happened
                 dtStockMild650.Rows.Clear();
-                string sqlStockMild650 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='650ml' and Category='Mild'";
+                string sqlStockMild650 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='650ml' and Category='Mild'";
                 SqlCommand cmdStockMild650 = new SqlCommand(sqlStockMild650, con);
                 cmdStockMild650.Parameters.AddWithValue("@ProductName", dtm.Rows[i][0]);
                 SqlDataAdapter adapterStockMild650 = new SqlDataAdapter { SelectCommand = cmdStockMild650 };
@@ -383,7 +384,7 @@ namespace BottleLog
                 }
 
                 dtStockMild500.Rows.Clear();
-                string sqlStockMild500 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='500ml' and Category='Mild'";
+                string sqlStockMild500 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='500ml' and Category='Mild'";
                 SqlCommand cmdStockMild500 = new SqlCommand(sqlStockMild500, con);
                 cmdStockMild500.Parameters.AddWithValue("@ProductName", dtm.Rows[i][0]);
                 SqlDataAdapter adapterStockMild500 = new SqlDataAdapter { SelectCommand = cmdStockMild500 };
@@ -395,7 +396,7 @@ namespace BottleLog
                 }
 
                 dtStockMild330.Rows.Clear();
-                string sqlStockMild330 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='330ml' and Category='Mild'";
+                string sqlStockMild330 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='330ml' and Category='Mild'";
                 SqlCommand cmdStockMild330 = new SqlCommand(sqlStockMild330, con);
                 cmdStockMild330.Parameters.AddWithValue("@ProductName", dtm.Rows[i][0]);
                 SqlDataAdapter adapterStockMild330 = new SqlDataAdapter { SelectCommand = cmdStockMild330 };
@@ -408,19 +409,19 @@ namespace BottleLog
 
                 // to fetch every current closing stock
                     dtOpeningBalanceMild650.Rows.Clear();
-                    string sqlOpeningBalanceMild650 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='650ml' and Category='Mild'";
+                    string sqlOpeningBalanceMild650 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='650ml' and Category='Mild'";
                     SqlCommand cmdOpeningBalanceMild650 = new SqlCommand(sqlOpeningBalanceMild650, con);
                     cmdOpeningBalanceMild650.Parameters.AddWithValue("@ProductName", dtm.Rows[i][0]);
                     SqlDataAdapter adapterOpeningBalanceMild650 = new SqlDataAdapter { SelectCommand = cmdOpeningBalanceMild650 };
                     adapterOpeningBalanceMild650.Fill(dtOpeningBalanceMild650);
                     dtOpeningBalanceMild500.Rows.Clear();
-                    string sqlOpeningBalanceMild500 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='500ml' and Category='Mild'";
+                    string sqlOpeningBalanceMild500 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='500ml' and Category='Mild'";
                     SqlCommand cmdOpeningBalanceMild500 = new SqlCommand(sqlOpeningBalanceMild500, con);
                     cmdOpeningBalanceMild500.Parameters.AddWithValue("@ProductName", dtm.Rows[i][0]);
                     SqlDataAdapter adapterOpeningBalanceMild500 = new SqlDataAdapter { SelectCommand = cmdOpeningBalanceMild500 };
                     adapterOpeningBalanceMild500.Fill(dtOpeningBalanceMild500);
                     dtOpeningBalanceMild330.Rows.Clear();
-                    string sqlOpeningBalanceMild330 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='330ml' and Category='Mild'";
+                    string sqlOpeningBalanceMild330 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='330ml' and Category='Mild'";
                     SqlCommand cmdOpeningBalanceMild330 = new SqlCommand(sqlOpeningBalanceMild330, con);
                     cmdOpeningBalanceMild330.Parameters.AddWithValue("@ProductName", dtm.Rows[i][0]);
                     SqlDataAdapter adapterOpeningBalanceMild330 = new SqlDataAdapter { SelectCommand = cmdOpeningBalanceMild330 };
@@ -592,19 +593,19 @@ namespace BottleLog
                 //to fetch every current item data if sale happened
                 dtSaleWine650.Rows.Clear();
                 // The queries filter on the wine sizes; the variable names still say 650.
-                string sqlSaleWine650 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='750ml' and Category='Wine'";
+                string sqlSaleWine650 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='750ml' and Category='Wine'";
                 SqlCommand cmdSaleWine650 = new SqlCommand(sqlSaleWine650, con);
                 cmdSaleWine650.Parameters.AddWithValue("@ProductName", dtw.Rows[i][0]);
                 SqlDataAdapter adapterSaleWine650 = new SqlDataAdapter { SelectCommand = cmdSaleWine650 };
                 adapterSaleWine650.Fill(dtSaleWine650);
                 dtSaleWine500.Rows.Clear();
-                string sqlSaleWine500 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='375ml' and Category='Wine'";
+                string sqlSaleWine500 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='375ml' and Category='Wine'";
                 SqlCommand cmdSaleWine500 = new SqlCommand(sqlSaleWine500, con);
                 cmdSaleWine500.Parameters.AddWithValue("@ProductName", dtw.Rows[i][0]);
                 SqlDataAdapter adapterSaleWine500 = new SqlDataAdapter { SelectCommand = cmdSaleWine500 };
                 adapterSaleWine500.Fill(dtSaleWine500);
                 dtSaleWine330.Rows.Clear();
-                string sqlSaleWine330 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='180ml' and Category='Wine'";
+                string sqlSaleWine330 = "Select QuantitySold from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='180ml' and Category='Wine'";
                 SqlCommand cmdSaleWine330 = new SqlCommand(sqlSaleWine330, con);
                 cmdSaleWine330.Parameters.AddWithValue("@ProductName", dtw.Rows[i][0]);
                 SqlDataAdapter adapterSaleWine330 = new SqlDataAdapter { SelectCommand = cmdSaleWine330 };
@@ -612,7 +613,7 @@ namespace BottleLog
 
                 // to fetch every current item data if purchase happened
                 dtStockWine650.Rows.Clear();
-                string sqlStockWine650 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='750ml' and Category='Wine'";
+                string sqlStockWine650 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='750ml' and Category='Wine'";
                 SqlCommand cmdStockWine650 = new SqlCommand(sqlStockWine650, con);
                 cmdStockWine650.Parameters.AddWithValue("@ProductName", dtw.Rows[i][0]);
                 SqlDataAdapter adapterStockWine650 = new SqlDataAdapter { SelectCommand = cmdStockWine650 };
@@ -624,7 +625,7 @@ namespace BottleLog
                 }
 
                 dtStockWine500.Rows.Clear();
-                string sqlStockWine500 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='375ml' and Category='Wine'";
+                string sqlStockWine500 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='375ml' and Category='Wine'";
                 SqlCommand cmdStockWine500 = new SqlCommand(sqlStockWine500, con);
                 cmdStockWine500.Parameters.AddWithValue("@ProductName", dtw.Rows[i][0]);
                 SqlDataAdapter adapterStockWine500 = new SqlDataAdapter { SelectCommand = cmdStockWine500 };
@@ -636,7 +637,7 @@ namespace BottleLog
                 }
 
                 dtStockWine330.Rows.Clear();
-                string sqlStockWine330 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='180ml' and Category='Wine'";
+                string sqlStockWine330 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='180ml' and Category='Wine'";
                 SqlCommand cmdStockWine330 = new SqlCommand(sqlStockWine330, con);
                 cmdStockWine330.Parameters.AddWithValue("@ProductName", dtw.Rows[i][0]);
                 SqlDataAdapter adapterStockWine330 = new SqlDataAdapter { SelectCommand = cmdStockWine330 };
@@ -649,19 +650,19 @@ namespace BottleLog
 
                 // to fetch every current closing stock
                     dtOpeningBalanceWine650.Rows.Clear();
-                    string sqlOpeningBalanceWine650 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='750ml' and Category='Wine'";
+                    string sqlOpeningBalanceWine650 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='750ml' and Category='Wine'";
                     SqlCommand cmdOpeningBalanceWine650 = new SqlCommand(sqlOpeningBalanceWine650, con);
                     cmdOpeningBalanceWine650.Parameters.AddWithValue("@ProductName", dtw.Rows[i][0]);
                     SqlDataAdapter adapterOpeningBalanceWine650 = new SqlDataAdapter { SelectCommand = cmdOpeningBalanceWine650 };
                     adapterOpeningBalanceWine650.Fill(dtOpeningBalanceWine650);
                     dtOpeningBalanceWine500.Rows.Clear();
-                    string sqlOpeningBalanceWine500 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='375ml' and Category='Wine'";
+                    string sqlOpeningBalanceWine500 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='375ml' and Category='Wine'";
                     SqlCommand cmdOpeningBalanceWine500 = new SqlCommand(sqlOpeningBalanceWine500, con);
                     cmdOpeningBalanceWine500.Parameters.AddWithValue("@ProductName", dtw.Rows[i][0]);
                     SqlDataAdapter adapterOpeningBalanceWine500 = new SqlDataAdapter { SelectCommand = cmdOpeningBalanceWine500 };
                     adapterOpeningBalanceWine500.Fill(dtOpeningBalanceWine500);
                     dtOpeningBalanceWine330.Rows.Clear();
-                    string sqlOpeningBalanceWine330 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and ProductName=@ProductName and Specification='180ml' and Category='Wine'";
+                    string sqlOpeningBalanceWine330 = "Select OpeningBalance as [Opening Balance],ClosingBalance as [Closing Balance] from DailyBalanceStock INNER JOIN Products ON DailyBalanceStock.ProductId = Products.ProductId where date='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and ProductName=@ProductName and Specification='180ml' and Category='Wine'";
                     SqlCommand cmdOpeningBalanceWine330 = new SqlCommand(sqlOpeningBalanceWine330, con);
                     cmdOpeningBalanceWine330.Parameters.AddWithValue("@ProductName", dtw.Rows[i][0]);
                     SqlDataAdapter adapterOpeningBalanceWine330 = new SqlDataAdapter { SelectCommand = cmdOpeningBalanceWine330 };
@@ -983,9 +984,9 @@ namespace BottleLog
             // A product is listed if it is active, or if its RemovedDate is on or after the picked
             // date. A product removed later still appears on earlier sheets. DISTINCT gives one
             // row per name, even when a name exists in more than one size.
-            string sqlItems = "Select DISTINCT ProductName from Products where (Category='Strong' and Status=1) OR (RemovedDate>='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and Category='Strong')";
-            string sqlMILD = "Select DISTINCT ProductName from Products where (Category='Mild' and Status=1) OR (RemovedDate>='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and Category='Mild')";
-            string sqlWINE = "Select DISTINCT ProductName from Products where (Category='Wine' and Status=1) OR (RemovedDate>='" + dateTimePicker1.Value.ToString("MM/dd/yyyy") + "' and Category='Wine')";
+            string sqlItems = "Select DISTINCT ProductName from Products where (Category='Strong' and Status=1) OR (RemovedDate>='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and Category='Strong')";
+            string sqlMILD = "Select DISTINCT ProductName from Products where (Category='Mild' and Status=1) OR (RemovedDate>='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and Category='Mild')";
+            string sqlWINE = "Select DISTINCT ProductName from Products where (Category='Wine' and Status=1) OR (RemovedDate>='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and Category='Wine')";
             SqlCommand cmd = new SqlCommand(sqlItems, con);
             dts = new DataTable();
             SqlCommand cmdm = new SqlCommand(sqlMILD, con);

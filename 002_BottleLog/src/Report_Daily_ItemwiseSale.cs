@@ -77,11 +77,10 @@ namespace BottleLog
             {
                 if (txtSearchItemName.Text != "")
                 {
-                    // With a search term, the "sold" queries have no SaleMaster.[date] filter.
-                    // They return one row per SaleMaster row for any date, so a product can appear
-                    // more than once.
+                    // With a search term, the "sold" queries keep the same SaleMaster.[date]
+                    // filter, so only the chosen day's sales are listed.
                     cmd_string2 = cmd_string + " INNER JOIN SaleMaster on Products.ProductId=SaleMaster.ProductId " +
-                        " where Products.ProductName LIKE @search and  (Products.Status=1 or Products.RemovedDate>=@date) " +
+                        " where Products.ProductName LIKE @search and  (Products.Status=1 or Products.RemovedDate>=@date) and SaleMaster.[date]=@date " +
                     "order by Products.ProductName,Products.Category,Products.Specification DESC";
                 }
                 else
@@ -100,7 +99,7 @@ namespace BottleLog
                 if (txtSearchItemName.Text != "")
                 {
                     cmd_string2 = cmd_string + " INNER JOIN SaleMaster on Products.ProductId=SaleMaster.ProductId " +
-                        " where Category!='Other' and Products.ProductName LIKE @search and  (Products.Status=1 or Products.RemovedDate>=@date) " +
+                        " where Category!='Other' and Products.ProductName LIKE @search and  (Products.Status=1 or Products.RemovedDate>=@date) and SaleMaster.[date]=@date " +
                     "order by Products.ProductName,Products.Category,Products.Specification DESC";
                 }
                 else
@@ -116,7 +115,7 @@ namespace BottleLog
                 if (txtSearchItemName.Text != "")
                 {
                     cmd_string2 = cmd_string + " INNER JOIN SaleMaster on Products.ProductId=SaleMaster.ProductId " +
-                        " where Category='Other' and Products.ProductName LIKE @search and  (Products.Status=1 or Products.RemovedDate>=@date) " +
+                        " where Category='Other' and Products.ProductName LIKE @search and  (Products.Status=1 or Products.RemovedDate>=@date) and SaleMaster.[date]=@date " +
                     "order by Products.ProductName,Products.Category,Products.Specification DESC";
                 }
                 else
@@ -133,10 +132,9 @@ namespace BottleLog
             // parameter is added even when the query text has no @search, so all branches can
             // share one command setup.
             cmd.Parameters.AddWithValue("@search", "%" + txtSearchItemName.Text + "%");
-            // The date is sent as text in month/day/year form, not as a date value. SQL Server
-            // converts it, so the server's date settings decide how it is read. The same string is
-            // compared with RemovedDate and SaleMaster.[date].
-            cmd.Parameters.AddWithValue("@date", dateTimePicker1.Value.ToString("MM/dd/yyyy"));
+            // The date is sent as a date value, so the server's date settings do not change how it
+            // is read. The same value is compared with RemovedDate and SaleMaster.[date].
+            cmd.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
             dt1 = new DataTable();
             try
             {
@@ -201,7 +199,7 @@ namespace BottleLog
                 // counts toward the totals.
                 sql = "Select QuantitySold,cast(PurchasePrice AS Decimal(16,2)),cast(SellingPrice AS Decimal(16,2)) from SaleMaster where date=@date and ProductId=@id";
                 cmd = new SqlCommand(sql, conn);
-                cmd.Parameters.AddWithValue("@date", dateTimePicker1.Value.ToString("MM/dd/yyyy"));
+                cmd.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
                 cmd.Parameters.AddWithValue("@id", dt1.Rows[i][0]);
                 dtable = new DataTable();
                 // This count tells "not sold that day" (0) apart from "sold". It sets whether the

@@ -277,11 +277,10 @@ namespace BottleLog
         {
             // The month runs from day 1 to the last day, so February of a leap year ends on 29.
             int days = DateTime.DaysInMonth(dateTimePicker1.Value.Year, dateTimePicker1.Value.Month);
-            // The '/' in a custom format string is replaced by the current culture's date
-            // separator. The dates go to the server as strings, and SQL Server parses them by its
-            // own date settings.
-            string fromDate = dateTimePicker1.Value.ToString("MM/01/yyyy");
-            string toDate = dateTimePicker1.Value.ToString($"MM/{days}/yyyy");
+            // The dates go to the server as date values, so neither this machine's culture nor the
+            // server's date settings change the period.
+            DateTime fromDate = new DateTime(dateTimePicker1.Value.Year, dateTimePicker1.Value.Month, 1);
+            DateTime toDate = new DateTime(dateTimePicker1.Value.Year, dateTimePicker1.Value.Month, days);
             SqlConnection con = new SqlConnection(Form1.constring);
             con.Open();
 
@@ -538,8 +537,8 @@ namespace BottleLog
         public void LoadDataWine()
         {
             int days = DateTime.DaysInMonth(dateTimePicker1.Value.Year, dateTimePicker1.Value.Month);
-            string fromDate = dateTimePicker1.Value.ToString("MM/01/yyyy");
-            string toDate = dateTimePicker1.Value.ToString($"MM/{days}/yyyy");
+            DateTime fromDate = new DateTime(dateTimePicker1.Value.Year, dateTimePicker1.Value.Month, 1);
+            DateTime toDate = new DateTime(dateTimePicker1.Value.Year, dateTimePicker1.Value.Month, days);
             SqlConnection con = new SqlConnection(Form1.constring);
             con.Open();
 
@@ -812,8 +811,8 @@ namespace BottleLog
         public void LoadDataMild()
         {
             int days = DateTime.DaysInMonth(dateTimePicker1.Value.Year, dateTimePicker1.Value.Month);
-            string fromDate = dateTimePicker1.Value.ToString("MM/01/yyyy");
-            string toDate = dateTimePicker1.Value.ToString($"MM/{days}/yyyy");
+            DateTime fromDate = new DateTime(dateTimePicker1.Value.Year, dateTimePicker1.Value.Month, 1);
+            DateTime toDate = new DateTime(dateTimePicker1.Value.Year, dateTimePicker1.Value.Month, days);
             SqlConnection con = new SqlConnection(Form1.constring);
             con.Open();
 

@@ -224,6 +224,12 @@ namespace BottleLog
 
         private void txtQuantity_TextChanged(object sender, EventArgs e)
         {
+            // Pasted text gets past txtQuantity_KeyPress, so anything but digits is dropped here.
+            if (!txtQuantity.Text.All(Char.IsDigit))
+            {
+                txtQuantity.Text = new string(txtQuantity.Text.Where(Char.IsDigit).ToArray());
+                return;
+            }
             if (txtQuantity.Text != "")
             {
                 // This only warns with an orange strip; it does not stop the sale. The stock check
@@ -306,9 +312,9 @@ namespace BottleLog
                         string query5 = "select QuantitySold from SaleMaster where ProductId=@ProductId and date=@date";
                         SqlCommand command = new SqlCommand(query5, con);
                         command.Parameters.AddWithValue("@ProductId", comboMedName.SelectedValue);
-                        // The date is stored as an MM/dd/yyyy string. Every query on SaleMaster
-                        // must use the same format to match rows written here.
-                        command.Parameters.AddWithValue("@date", dateTimePicker1.Value.ToString("MM/dd/yyyy"));
+                        // The date goes as a date value, so rows match whatever this machine's
+                        // culture or the server's date settings are.
+                        command.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
                         SqlDataAdapter adapter5 = new SqlDataAdapter();
                         adapter5.SelectCommand = command;
                         DataTable dt2 = new DataTable();
@@ -326,7 +332,7 @@ namespace BottleLog
                             string query2 = "insert into SaleMaster (Id,ProductId,date,QuantitySold,SellingPrice,PurchasePrice) Values (@Id,@ProductId,@date,@QuantitySold,@sellingprice,@actualprice)";
                             SqlCommand cmd2sale = new SqlCommand(query2, con);
                             cmd2sale.Parameters.AddWithValue("@ProductId", comboMedName.SelectedValue);
-                            cmd2sale.Parameters.AddWithValue("@date", dateTimePicker1.Value.ToString("MM/dd/yyyy"));
+                            cmd2sale.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
                             cmd2sale.Parameters.AddWithValue("@QuantitySold", txtQuantity.Text);
                             cmd2sale.Parameters.AddWithValue("@sellingprice", Convert.ToDouble(dt.Rows[0][0]));
                             cmd2sale.Parameters.AddWithValue("@actualprice", Convert.ToDouble(dt.Rows[0][1]));
@@ -343,7 +349,7 @@ namespace BottleLog
                             string query2 = "update SaleMaster set QuantitySold=@QuantitySold where ProductId=@ProductId and date=@date";
                             SqlCommand cmd2sale = new SqlCommand(query2, con);
                             cmd2sale.Parameters.AddWithValue("@ProductId", comboMedName.SelectedValue);
-                            cmd2sale.Parameters.AddWithValue("@date", dateTimePicker1.Value.ToString("MM/dd/yyyy"));
+                            cmd2sale.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
                             // For example, 3 sold earlier and 2 now gives 5.
                             int add = quantityold + Convert.ToInt32(txtQuantity.Text);
                             cmd2sale.Parameters.AddWithValue("@QuantitySold", add);
@@ -439,9 +445,9 @@ namespace BottleLog
                     int Drug_stockQuantity = Convert.ToInt32(dt.Rows[0][2]);
                     int minStock = Convert.ToInt32(dt.Rows[0][5]);
 
-                    // The check uses stock before this sale, but the message shows stock after it.
-                    // For example, 10 in stock and 3 sold shows "Available Stock is 7".
-                    if (Convert.ToDouble(Drug_stockQuantity) <= minStock)
+                    // The check and the message both use stock after this sale. For example, 10 in
+                    // stock and 3 sold against a minimum of 7 shows "Available Stock is 7".
+                    if (Convert.ToDouble(Drug_stockQuantity - Convert.ToInt32(txtQuantity.Text)) <= minStock)
                     {
                         labelLowStockWarning.Text = "Please Purchase " + txtItemName.Text.Replace("\r\n", "") + ".\r\nAvailable Stock is " + (Drug_stockQuantity - Convert.ToInt32(txtQuantity.Text)) + " Only.";
                         panelLowStockWarning.Visible = true;
@@ -474,7 +480,7 @@ namespace BottleLog
                             string query5 = "select QuantitySold from SaleMaster where ProductId=@ProductId and date=@date";
                             SqlCommand command = new SqlCommand(query5, con);
                             command.Parameters.AddWithValue("@ProductId", txtItemId.Text);
-                            command.Parameters.AddWithValue("@date", dateTimePicker1.Value.ToString("MM/dd/yyyy"));
+                            command.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
                             SqlDataAdapter adapter5 = new SqlDataAdapter();
                             adapter5.SelectCommand = command;
                             DataTable dt2 = new DataTable();
@@ -488,7 +494,7 @@ namespace BottleLog
                                 string query2 = "insert into SaleMaster (Id,ProductId,date,QuantitySold,SellingPrice,PurchasePrice) Values (@Id,@ProductId,@date,@QuantitySold,@sellingprice,@actualprice)";
                                 SqlCommand cmd2sale = new SqlCommand(query2, con);
                                 cmd2sale.Parameters.AddWithValue("@ProductId", txtItemId.Text);
-                                cmd2sale.Parameters.AddWithValue("@date", dateTimePicker1.Value.ToString("MM/dd/yyyy"));
+                                cmd2sale.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
                                 cmd2sale.Parameters.AddWithValue("@QuantitySold", txtQuantity.Text);
                                 cmd2sale.Parameters.AddWithValue("@sellingprice", Convert.ToDouble(dt.Rows[0][3]));
                                 cmd2sale.Parameters.AddWithValue("@actualprice", Convert.ToDouble(dt.Rows[0][4]));
@@ -503,7 +509,7 @@ namespace BottleLog
                                 string query2 = "update SaleMaster set QuantitySold=@QuantitySold where ProductId=@ProductId and date=@date";
                                 SqlCommand cmd2sale = new SqlCommand(query2, con);
                                 cmd2sale.Parameters.AddWithValue("@ProductId", txtItemId.Text);
-                                cmd2sale.Parameters.AddWithValue("@date", dateTimePicker1.Value.ToString("MM/dd/yyyy"));
+                                cmd2sale.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
                                 int add = quantityold + Convert.ToInt32(txtQuantity.Text);
                                 cmd2sale.Parameters.AddWithValue("@QuantitySold", add);
 
@@ -694,7 +700,7 @@ namespace BottleLog
 
         /// <summary>
         /// Loads today's history file into the grid, each line split on commas into the four
-        /// columns.
+        /// columns; commas in an item's name stay in its name.
         /// </summary>
         public void fillTodaysSoldIteminGrid()
         {
@@ -707,6 +713,7 @@ namespace BottleLog
                 while ((line = s.ReadLine()) != null)
                 {
                     string[] arr = line.Split(',');
+                    arr = new string[] { arr[0], string.Join(",", arr, 1, arr.Length - 3), arr[arr.Length - 2], arr[arr.Length - 1] };
                     dgSoldItems.Rows.Insert(0, arr);
                 }
                 s.Close();
@@ -714,12 +721,13 @@ namespace BottleLog
         }
 
         /// <summary>
-        /// KeyPreview is on, so the form sees Space wherever focus is. txtBarcode_KeyPress also
-        /// drops spaces so a scanned code never holds one.
+        /// KeyPreview is on, so the form sees Space wherever focus is, but in the item name box a
+        /// space is part of the name typed. txtBarcode_KeyPress also drops spaces so a scanned
+        /// code never holds one.
         /// </summary>
         private void SellManually_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Space)
+            if (e.KeyCode == Keys.Space && !comboMedName.ContainsFocus)
             {
                 panelLowStockWarning.Visible = false;
                 if (dgSoldItems.Rows.Count != 0)
@@ -767,7 +775,7 @@ namespace BottleLog
             string query3 = "Select QuantitySold,PurchasePrice,SellingPrice from SaleMaster where date=@date";
             SqlCommand cmd = new SqlCommand(query3, con);
             cmd = new SqlCommand(query3, con);
-            cmd.Parameters.AddWithValue("@date", dateTimePicker1.Value.ToString("MM/dd/yyyy"));
+            cmd.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
 
             SqlDataAdapter adapter = new SqlDataAdapter();
             adapter.SelectCommand = cmd;

@@ -1,5 +1,6 @@
 extern alias app;
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -32,6 +33,7 @@ namespace BottleLog.Tests
         {
             BalanceSheetTests.DayWithSales();
             AppFixture.Exec("insert into Products (ProductId,ProductName,Category,Specification,CurrentStock,PurchasePrice,SellingPrice,BottlesPerCase,Status,MinStock) values (2,'Unsold','Other','1',5,1,2,1,1,5)");
+            AppFixture.Exec("insert into SaleMaster values (2,1,'" + DateTime.Now.AddDays(-1).ToString("MM/dd/yyyy") + "',4,120,100), (3,2,'" + DateTime.Now.AddDays(-1).ToString("MM/dd/yyyy") + "',1,2,1)");
             using (var form = new Report_Daily_ItemwiseSale())
             {
                 form.Show();
@@ -44,6 +46,12 @@ namespace BottleLog.Tests
 
                 using (var wb = new XLWorkbook(Export(form)))
                     Assert.Equal("Kingfisher", wb.Worksheet(1).Cell(2, 3).GetString());
+
+                // A search keeps to the chosen day: yesterday's sales add no rows or items.
+                AppFixture.Find<TextBox>(form, "txtSearchItemName").Text = "n";
+                AppFixture.Raise(form, "btnSearch_Click", EventArgs.Empty);
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal("360", AppFixture.Find<TextBox>(form, "txtTotalSale").Text);
             }
         }
 
@@ -77,21 +85,31 @@ namespace BottleLog.Tests
         {
             BalanceSheetTests.DayWithSales();
             AppFixture.Exec("insert into MonthlyBalanceStock values (1,1,'" + DateTime.Now.ToString("MM/01/yyyy") + "',40,49)");
-            using (var form = new Report_MonthlyStatement())
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            // On a machine whose dates read "12. 01. 2026".
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("hu-HU");
+            try
             {
-                form.Show();
-                DataGridView grid = AppFixture.Find<DataGridView>(form, "dataGridView1");
-                // Strong 650ml is the fourth size column: opening, received, total, sold, closing.
-                Assert.Equal(new object[] { "40", "12", "52", "3", "49" },
-                    new[] { 1, 2, 3, 4, 5 }.Select(r => grid.Rows[r].Cells[4].Value.ToString()));
-                using (var wb = new XLWorkbook(Export(form)))
+                using (var form = new Report_MonthlyStatement())
                 {
-                    IXLWorksheet ws = wb.Worksheet("Sheet1");
-                    Assert.Equal("40", ws.Cell("G9").GetString());
-                    Assert.Equal("49", ws.Cell("G13").GetString());
-                    Assert.Equal("Name of the Licensee - BottleLog Shop", ws.Cell("A3").GetString());
-                    Assert.Equal("Opening balance at the beginning of the month", ws.Cell("A9").GetString());
+                    form.Show();
+                    DataGridView grid = AppFixture.Find<DataGridView>(form, "dataGridView1");
+                    // Strong 650ml is the fourth size column: opening, received, total, sold, closing.
+                    Assert.Equal(new object[] { "40", "12", "52", "3", "49" },
+                        new[] { 1, 2, 3, 4, 5 }.Select(r => grid.Rows[r].Cells[4].Value.ToString()));
+                    using (var wb = new XLWorkbook(Export(form)))
+                    {
+                        IXLWorksheet ws = wb.Worksheet("Sheet1");
+                        Assert.Equal("40", ws.Cell("G9").GetString());
+                        Assert.Equal("49", ws.Cell("G13").GetString());
+                        Assert.Equal("Name of the Licensee - BottleLog Shop", ws.Cell("A3").GetString());
+                        Assert.Equal("Opening balance at the beginning of the month", ws.Cell("A9").GetString());
+                    }
                 }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
         }
 
