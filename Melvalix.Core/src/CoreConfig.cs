@@ -13,15 +13,15 @@ namespace Melvalix.Core
     {
         public string DatabaseName { get; set; }
 
-        // Connection Strings.esp entries.
+        // App.config connectionStrings entries.
         public string StandaloneConnectionName { get; set; }
         public string MultiPcConnectionName { get; set; }
 
-        // Settings.esp entries.
+        // The app's Settings entries.
         public string CredentialFileName { get; set; }
         public string SchemaScriptFileName { get; set; }
 
-        /// <returns>"Server" | "Client" | "StandAlone", in any case (read from Settings.esp by the caller).</returns>
+        /// <returns>"Server" | "Client" | "StandAlone", in any case (read from the app's Settings by the caller).</returns>
         public Func<string> PcType { get; set; }
         public Func<string> ServerPcName { get; set; }
         public Func<string> StorageLocation { get; set; }
@@ -36,7 +36,7 @@ namespace Melvalix.Core
         /// <summary>The plan catalogue the license records store, in order.</summary>
         public IList<PlanFeatureInfo> PlanFeatures { get; set; }
 
-        /// <summary>Persist a new storage folder into Settings.esp.</summary>
+        /// <summary>Persist a new storage folder into the app's Settings.</summary>
         public Action<string> StorageLocationChanged { get; set; }
 
         /// <summary>Open product-key activation; return the entered key or null if cancelled.</summary>
