@@ -33,7 +33,7 @@ namespace BottleLog
         private TextBox txtAvailableStock;
         private DateTimePicker dateTimePicker1;
         private Label label5;
-        private ComboBox comboMedName;
+        private ComboBox comboItemName;
         private Label label2;
         private TextBox txtQuantity;
         private Label label3;
@@ -150,14 +150,14 @@ namespace BottleLog
             SqlDataAdapter adapter = new SqlDataAdapter(com);
             DataTable dt = new DataTable();
             adapter.Fill(dt);
-            comboMedName.DataSource = dt;
-            comboMedName.DisplayMember = "Drug Name";
-            comboMedName.ValueMember = "ID";
+            comboItemName.DataSource = dt;
+            comboItemName.DisplayMember = "Drug Name";
+            comboItemName.ValueMember = "ID";
             con.Open();
             try { com.ExecuteNonQuery(); }
             finally { con.Close(); }
             // getStock must run after the combo is bound, because it looks up stock for
-            // comboMedName.SelectedValue.
+            // comboItemName.SelectedValue.
             getStock();
             showTotalCollection();
             fillTodaysSoldIteminGrid();
@@ -170,10 +170,10 @@ namespace BottleLog
         /// </summary>
         public void getStock()
         {
-            int drugstock = 0, minstock = 0;
+            int stock = 0, minstock = 0;
             SqlConnection con = new SqlConnection(Form1.constring);
             SqlCommand cmd = new SqlCommand("Select CurrentStock, MinStock from Products where ProductId=@ProductId", con);
-            cmd.Parameters.AddWithValue("@ProductId", comboMedName.SelectedValue);
+            cmd.Parameters.AddWithValue("@ProductId", comboItemName.SelectedValue);
             con.Open();
             try
             {
@@ -181,7 +181,7 @@ namespace BottleLog
                 {
                     if (sdr.Read())
                     {
-                        drugstock = Convert.ToInt32(sdr[0]);
+                        stock = Convert.ToInt32(sdr[0]);
                         minstock = Convert.ToInt32(sdr[1]);
                     }
                 }
@@ -189,14 +189,14 @@ namespace BottleLog
             }
             catch (Exception) { }
             finally { con.Close(); }
-            txtAvailableStock.Text = drugstock.ToString();
-            lblAvailableStockSentence.Text = "Available Stock is " + drugstock;
+            txtAvailableStock.Text = stock.ToString();
+            lblAvailableStockSentence.Text = "Available Stock is " + stock;
 
             // The warning fires at or below the minimum, so stock equal to MinStock already counts
             // as low.
-            if (Convert.ToDouble(drugstock) <= minstock)
+            if (stock <= minstock)
             {
-                labelLowStockWarning.Text = "Please Purchase " + comboMedName.Text.Replace("\r\n", "") + ".\r\nAvailable Stock is " + drugstock + " Only.";
+                labelLowStockWarning.Text = "Please Purchase " + comboItemName.Text.Replace("\r\n", "") + ".\r\nAvailable Stock is " + stock + " Only.";
                 panelLowStockWarning.Visible = true;
             }
             else
@@ -207,7 +207,7 @@ namespace BottleLog
 
         }
 
-        private void comboMedName_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboItemName_SelectedIndexChanged(object sender, EventArgs e)
         {
             getStock();
         }
@@ -239,7 +239,7 @@ namespace BottleLog
                     timerHideStatusBar.Start();
                     panelStatus1.Visible = true;
                     panelStatus1.BackColor = Color.DarkOrange;
-                    lblStatus1.Text = "Available Stock of " + comboMedName.Text + " is " + txtAvailableStock.Text + " Only.";
+                    lblStatus1.Text = "Available Stock of " + comboItemName.Text + " is " + txtAvailableStock.Text + " Only.";
                 }
             }
         }
@@ -280,10 +280,9 @@ namespace BottleLog
 
                 getStock();
                 SqlConnection con = new SqlConnection(Form1.constring);
-                DateTime a = dateTimePicker1.Value;
                 string query4 = "Select SellingPrice,PurchasePrice from Products where ProductId=@ProductId";
                 SqlCommand com2 = new SqlCommand(query4, con);
-                com2.Parameters.AddWithValue("@ProductId", comboMedName.SelectedValue);
+                com2.Parameters.AddWithValue("@ProductId", comboItemName.SelectedValue);
                 SqlDataAdapter adapter = new SqlDataAdapter();
                 adapter.SelectCommand = com2;
                 DataTable dt = new DataTable();
@@ -291,7 +290,7 @@ namespace BottleLog
                 //Update product quantity on database after sell it
                 string query3 = "update Products set CurrentStock=@drugStock where ProductId=@ProductId";
                 SqlCommand cmd2 = new SqlCommand(query3, con);
-                cmd2.Parameters.AddWithValue("@ProductId", comboMedName.SelectedValue);
+                cmd2.Parameters.AddWithValue("@ProductId", comboItemName.SelectedValue);
 
                 con.Open();
                 try
@@ -301,17 +300,15 @@ namespace BottleLog
                     if (!(Convert.ToInt32(txtAvailableStock.Text) < Convert.ToInt32(txtQuantity.Text)))
                     {
                         //remaining available stock of product
-                        int drugstock = Convert.ToInt32(txtAvailableStock.Text);
-
                         // For example, 12 in stock and 5 sold writes 7.
-                        drugstock = (Convert.ToInt32(txtAvailableStock.Text) - Convert.ToInt32(txtQuantity.Text));
-                        cmd2.Parameters.AddWithValue("@drugStock", drugstock);
+                        int remainingStock = Convert.ToInt32(txtAvailableStock.Text) - Convert.ToInt32(txtQuantity.Text);
+                        cmd2.Parameters.AddWithValue("@drugStock", remainingStock);
                         cmd2.ExecuteNonQuery();
 
                         //save record to database into SaleMaster table
                         string query5 = "select QuantitySold from SaleMaster where ProductId=@ProductId and date=@date";
                         SqlCommand command = new SqlCommand(query5, con);
-                        command.Parameters.AddWithValue("@ProductId", comboMedName.SelectedValue);
+                        command.Parameters.AddWithValue("@ProductId", comboItemName.SelectedValue);
                         // The date goes as a date value, so rows match whatever this machine's
                         // culture or the server's date settings are.
                         command.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
@@ -331,7 +328,7 @@ namespace BottleLog
                             count1 = count1 + 1;
                             string query2 = "insert into SaleMaster (Id,ProductId,date,QuantitySold,SellingPrice,PurchasePrice) Values (@Id,@ProductId,@date,@QuantitySold,@sellingprice,@actualprice)";
                             SqlCommand cmd2sale = new SqlCommand(query2, con);
-                            cmd2sale.Parameters.AddWithValue("@ProductId", comboMedName.SelectedValue);
+                            cmd2sale.Parameters.AddWithValue("@ProductId", comboItemName.SelectedValue);
                             cmd2sale.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
                             cmd2sale.Parameters.AddWithValue("@QuantitySold", txtQuantity.Text);
                             cmd2sale.Parameters.AddWithValue("@sellingprice", Convert.ToDouble(dt.Rows[0][0]));
@@ -348,7 +345,7 @@ namespace BottleLog
 
                             string query2 = "update SaleMaster set QuantitySold=@QuantitySold where ProductId=@ProductId and date=@date";
                             SqlCommand cmd2sale = new SqlCommand(query2, con);
-                            cmd2sale.Parameters.AddWithValue("@ProductId", comboMedName.SelectedValue);
+                            cmd2sale.Parameters.AddWithValue("@ProductId", comboItemName.SelectedValue);
                             cmd2sale.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
                             // For example, 3 sold earlier and 2 now gives 5.
                             int add = quantityold + Convert.ToInt32(txtQuantity.Text);
@@ -363,7 +360,7 @@ namespace BottleLog
                         // The sale number counts only non-separator rows. For example, 4 sales
                         // shown, with any number of separators, numbers this one 5.
                         int rows = dgSoldItems.Rows.Cast<DataGridViewRow>().Count(row => row.Cells["Column1"].Value.ToString() != "");
-                        string[] arr = new string[] { (rows + 1).ToString(), comboMedName.Text, txtQuantity.Text, DateTime.Now.ToShortTimeString() };
+                        string[] arr = new string[] { (rows + 1).ToString(), comboItemName.Text, txtQuantity.Text, DateTime.Now.ToShortTimeString() };
 
                         // Newest sales go on top. fillTodaysSoldIteminGrid also inserts each file
                         // line at the top, so reading the oldest-first file reproduces the same
@@ -378,7 +375,7 @@ namespace BottleLog
                         timerHideStatusBar.Start();
                         panelStatus1.Visible = true;
                         panelStatus1.BackColor = Color.Green;
-                        lblStatus1.Text = "Done Successfully. " + txtQuantity.Text + " " + comboMedName.Text + " has deducted from stock.";
+                        lblStatus1.Text = "Done Successfully. " + txtQuantity.Text + " " + comboItemName.Text + " has deducted from stock.";
 
                         // For example, selling price 25 and quantity 3 adds 75 to the amount to be
                         // paid. Entering what was received becomes possible once there is
@@ -427,7 +424,6 @@ namespace BottleLog
             {
 
                 SqlConnection con = new SqlConnection(Form1.constring);
-                DateTime a = dateTimePicker1.Value;
                 // Barcode is converted to varchar so it compares against the text typed or
                 // scanned.
                 string query1 = "Select ProductId,ProductName+' '+Category+' ('+Specification+')',CurrentStock,SellingPrice,PurchasePrice,MinStock from Products where CONVERT(VARCHAR,Barcode)=@barcode";
@@ -442,14 +438,14 @@ namespace BottleLog
                 {
                     txtItemId.Text = dt.Rows[0][0].ToString();
                     txtItemName.Text = dt.Rows[0][1].ToString();
-                    int Drug_stockQuantity = Convert.ToInt32(dt.Rows[0][2]);
+                    int currentStock = Convert.ToInt32(dt.Rows[0][2]);
                     int minStock = Convert.ToInt32(dt.Rows[0][5]);
 
                     // The check and the message both use stock after this sale. For example, 10 in
                     // stock and 3 sold against a minimum of 7 shows "Available Stock is 7".
-                    if (Convert.ToDouble(Drug_stockQuantity - Convert.ToInt32(txtQuantity.Text)) <= minStock)
+                    if (currentStock - Convert.ToInt32(txtQuantity.Text) <= minStock)
                     {
-                        labelLowStockWarning.Text = "Please Purchase " + txtItemName.Text.Replace("\r\n", "") + ".\r\nAvailable Stock is " + (Drug_stockQuantity - Convert.ToInt32(txtQuantity.Text)) + " Only.";
+                        labelLowStockWarning.Text = "Please Purchase " + txtItemName.Text.Replace("\r\n", "") + ".\r\nAvailable Stock is " + (currentStock - Convert.ToInt32(txtQuantity.Text)) + " Only.";
                         panelLowStockWarning.Visible = true;
                     }
                     else
@@ -463,18 +459,16 @@ namespace BottleLog
                     try
                     {
                         // Equal quantity and stock is allowed here too, leaving 0.
-                        if (!(Drug_stockQuantity < Convert.ToInt32(txtQuantity.Text)))
+                        if (!(currentStock < Convert.ToInt32(txtQuantity.Text)))
                         {
 
                             //remaining available stock
-                            int drugStockquantity = Convert.ToInt32(Drug_stockQuantity);
-
-                            drugStockquantity = (Drug_stockQuantity - Convert.ToInt32(txtQuantity.Text));
+                            int remainingStock = currentStock - Convert.ToInt32(txtQuantity.Text);
 
                             string query3 = "update Products set CurrentStock=@drugStock where ProductId=@ProductId";
                             SqlCommand cmd2 = new SqlCommand(query3, con);
                             cmd2.Parameters.AddWithValue("@ProductId", txtItemId.Text);
-                            cmd2.Parameters.AddWithValue("@drugStock", drugStockquantity);
+                            cmd2.Parameters.AddWithValue("@drugStock", remainingStock);
                             cmd2.ExecuteNonQuery();
 
                             string query5 = "select QuantitySold from SaleMaster where ProductId=@ProductId and date=@date";
@@ -545,7 +539,7 @@ namespace BottleLog
                             timerHideStatusBar.Start();
                             panelStatus1.Visible = true;
                             panelStatus1.BackColor = Color.DarkOrange;
-                            lblStatus1.Text = "Item out of stock!. Available Stock is " + Drug_stockQuantity + " Only.";
+                            lblStatus1.Text = "Item out of stock!. Available Stock is " + currentStock + " Only.";
                             clearTextbox();
                         }
 
@@ -727,7 +721,7 @@ namespace BottleLog
         /// </summary>
         private void SellManually_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Space && !comboMedName.ContainsFocus)
+            if (e.KeyCode == Keys.Space && !comboItemName.ContainsFocus)
             {
                 panelLowStockWarning.Visible = false;
                 if (dgSoldItems.Rows.Count != 0)
@@ -771,10 +765,9 @@ namespace BottleLog
         {
             SqlConnection con = new SqlConnection(Form1.constring);
             con.Open();
-            double purchasePrice = 0;
+            double totalCollection = 0;
             string query3 = "Select QuantitySold,PurchasePrice,SellingPrice from SaleMaster where date=@date";
             SqlCommand cmd = new SqlCommand(query3, con);
-            cmd = new SqlCommand(query3, con);
             cmd.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
 
             SqlDataAdapter adapter = new SqlDataAdapter();
@@ -784,11 +777,11 @@ namespace BottleLog
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                purchasePrice = purchasePrice + (Convert.ToDouble(dt.Rows[i][0]) * Convert.ToDouble(dt.Rows[i][2]));
+                totalCollection = totalCollection + (Convert.ToDouble(dt.Rows[i][0]) * Convert.ToDouble(dt.Rows[i][2]));
             }
 
             con.Close();
-            txtTotalCollectionmoney.Text = purchasePrice.ToString("N0");
+            txtTotalCollectionmoney.Text = totalCollection.ToString("N0");
         }
 
         private void pictureBoxViewSale_Click(object sender, EventArgs e)
@@ -871,7 +864,7 @@ namespace BottleLog
             this.txtAvailableStock = new TextBox();
             this.dateTimePicker1 = new DateTimePicker();
             this.label5 = new Label();
-            this.comboMedName = new ComboBox();
+            this.comboItemName = new ComboBox();
             this.label2 = new Label();
             this.txtQuantity = new TextBox();
             this.label3 = new Label();
@@ -1293,21 +1286,21 @@ namespace BottleLog
             this.label5.TabIndex = 59;
             this.label5.Text = "Date:";
             // 
-            // comboMedName
+            // comboItemName
             // 
-            this.comboMedName.Anchor = AnchorStyles.Top | AnchorStyles.Left;
-            this.comboMedName.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-            this.comboMedName.AutoCompleteSource = AutoCompleteSource.ListItems;
-            this.comboMedName.DropDownHeight = 200;
-            this.comboMedName.DropDownWidth = 600;
-            this.comboMedName.Font = new Font("Segoe UI", 15F);
-            this.comboMedName.FormattingEnabled = true;
-            this.comboMedName.IntegralHeight = false;
-            this.comboMedName.Location = new Point(170, 208);
-            this.comboMedName.Name = "comboMedName";
-            this.comboMedName.Size = new Size(330, 34);
-            this.comboMedName.TabIndex = 3;
-            this.comboMedName.SelectedIndexChanged += new EventHandler(this.comboMedName_SelectedIndexChanged);
+            this.comboItemName.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+            this.comboItemName.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            this.comboItemName.AutoCompleteSource = AutoCompleteSource.ListItems;
+            this.comboItemName.DropDownHeight = 200;
+            this.comboItemName.DropDownWidth = 600;
+            this.comboItemName.Font = new Font("Segoe UI", 15F);
+            this.comboItemName.FormattingEnabled = true;
+            this.comboItemName.IntegralHeight = false;
+            this.comboItemName.Location = new Point(170, 208);
+            this.comboItemName.Name = "comboItemName";
+            this.comboItemName.Size = new Size(330, 34);
+            this.comboItemName.TabIndex = 3;
+            this.comboItemName.SelectedIndexChanged += new EventHandler(this.comboItemName_SelectedIndexChanged);
             // 
             // label2
             // 
@@ -1567,7 +1560,7 @@ namespace BottleLog
             this.panel5.Controls.Add(this.label3);
             this.panel5.Controls.Add(this.label2);
             this.panel5.Controls.Add(this.lblAvailableStockSentence);
-            this.panel5.Controls.Add(this.comboMedName);
+            this.panel5.Controls.Add(this.comboItemName);
             this.panel5.Controls.Add(this.btnAdd);
             this.panel5.Controls.Add(this.label5);
             this.panel5.Controls.Add(this.dateTimePicker1);

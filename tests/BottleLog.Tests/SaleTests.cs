@@ -51,7 +51,7 @@ namespace BottleLog.Tests
             {
                 // Kingfisher (well stocked) stays picked; Smirnoff had 5 against a minimum of 6.
                 Sell(form, "890100004", "1");
-                Assert.Equal(8, AppFixture.Find<ComboBox>(form, "comboMedName").SelectedValue);
+                Assert.Equal(8, AppFixture.Find<ComboBox>(form, "comboItemName").SelectedValue);
                 Assert.True(AppFixture.Find<Panel>(form, "panelLowStockWarning").Visible);
                 Assert.Equal("Please Purchase Smirnoff Vodka (180ml).\r\nAvailable Stock is 4 Only.", AppFixture.Find<TextBox>(form, "labelLowStockWarning").Text);
 
@@ -64,7 +64,7 @@ namespace BottleLog.Tests
 
                 // A space typed in the item name box is part of the name, not a new customer.
                 int rows = form.dgSoldItems.Rows.Count;
-                AppFixture.Find<ComboBox>(form, "comboMedName").Focus();
+                AppFixture.Find<ComboBox>(form, "comboItemName").Focus();
                 AppFixture.Raise(form, "SellManually_KeyDown", new KeyEventArgs(Keys.Space));
                 Assert.Equal(rows, form.dgSoldItems.Rows.Count);
                 Assert.Equal("120", AppFixture.Find<TextBox>(form, "txtAmountPaidinManuallySell").Text);
