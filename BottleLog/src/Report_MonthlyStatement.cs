@@ -186,10 +186,10 @@ namespace BottleLog
                 MessageBox.Show("There are no records in table.");
                 return;
             }
-            string locationandfilename = Properties.Settings.Default.StorageLocation;
+            string storageLocation = Properties.Settings.Default.StorageLocation;
             // An empty setting stops the export. The file itself is saved under
             // Form1.ExportsFolder(), not under this setting's value.
-            if (locationandfilename == "")
+            if (storageLocation == "")
             {
                 MessageBox.Show("Please Choose storage location");
                 return;
@@ -247,8 +247,8 @@ namespace BottleLog
 
                 // Names the file by month and year, so exporting the same month again overwrites
                 // the earlier file.
-                string filelocaitonnotcorrectax = "MonthlyStatement-" + dateTimePicker1.Value.ToString("MMMM_yyyy") + ".xlsx";
-                string fileLocation = Path.Combine(Form1.ExportsFolder(), filelocaitonnotcorrectax);
+                string fileName = "MonthlyStatement-" + dateTimePicker1.Value.ToString("MMMM_yyyy") + ".xlsx";
+                string fileLocation = Path.Combine(Form1.ExportsFolder(), fileName);
                 excel.SaveAs(fileLocation);
                 MessageBox.Show($"Report exported successfully.\n\nLocation:\n{fileLocation}", "BottleLog", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 // Opens the file with whatever program Windows associates with .xlsx.
@@ -284,11 +284,11 @@ namespace BottleLog
             SqlConnection con = new SqlConnection(Form1.constring);
             con.Open();
 
-            DataTable tbl3ml650StrongLoss = new DataTable();
+            DataTable tbl650StrongSold = new DataTable();
 
-            DataTable tbl3ml500StrongLoss = new DataTable();
+            DataTable tbl500StrongSold = new DataTable();
 
-            DataTable tbl3ml330StrongLoss = new DataTable();
+            DataTable tbl330StrongSold = new DataTable();
 
             DataTable dtForPurchase650ml = new DataTable();
 
@@ -296,52 +296,51 @@ namespace BottleLog
 
             DataTable dtForPurchase330ml = new DataTable();
 
-            DataTable tblOpeningClosingBalanceStock3ml650Strong = new DataTable();
+            DataTable tblOpeningClosingBalanceStock650Strong = new DataTable();
 
-            DataTable tblOpeningClosingBalanceStock3ml500Strong = new DataTable();
+            DataTable tblOpeningClosingBalanceStock500Strong = new DataTable();
 
-            DataTable tblOpeningClosingBalanceStock3ml330Strong = new DataTable();
+            DataTable tblOpeningClosingBalanceStock330Strong = new DataTable();
 
-            DateTime todayDateTime = DateTime.Now.Date;
-            tbl3ml650StrongLoss.Rows.Clear();
+            tbl650StrongSold.Rows.Clear();
             // SUM with no GROUP BY returns one row even when nothing matches. In that case the
             // value is NULL.
-            string queryFor3ml650StrongLoss = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='650ml' and Category='Strong'";
-            SqlCommand cmdFor3ml650Strong = new SqlCommand(queryFor3ml650StrongLoss, con);
-            cmdFor3ml650Strong.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3ml650Strong.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3ml650Strong = new SqlDataAdapter();
-            daFor3ml650Strong.SelectCommand = cmdFor3ml650Strong;
-            daFor3ml650Strong.Fill(tbl3ml650StrongLoss);
+            string queryFor650StrongSold = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='650ml' and Category='Strong'";
+            SqlCommand cmdFor650Strong = new SqlCommand(queryFor650StrongSold, con);
+            cmdFor650Strong.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor650Strong.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor650Strong = new SqlDataAdapter();
+            daFor650Strong.SelectCommand = cmdFor650Strong;
+            daFor650Strong.Fill(tbl650StrongSold);
 
-            tbl3ml500StrongLoss.Rows.Clear();
-            string queryFor3ml500StrongLoss = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='500ml' and Category='Strong'";
-            SqlCommand cmdFor3ml500Strong = new SqlCommand(queryFor3ml500StrongLoss, con);
-            cmdFor3ml500Strong.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3ml500Strong.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3ml500Strong = new SqlDataAdapter();
-            daFor3ml500Strong.SelectCommand = cmdFor3ml500Strong;
-            daFor3ml500Strong.Fill(tbl3ml500StrongLoss);
+            tbl500StrongSold.Rows.Clear();
+            string queryFor500StrongSold = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='500ml' and Category='Strong'";
+            SqlCommand cmdFor500Strong = new SqlCommand(queryFor500StrongSold, con);
+            cmdFor500Strong.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor500Strong.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor500Strong = new SqlDataAdapter();
+            daFor500Strong.SelectCommand = cmdFor500Strong;
+            daFor500Strong.Fill(tbl500StrongSold);
 
-            tbl3ml330StrongLoss.Rows.Clear();
-            string queryFor3ml330StrongLoss = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='330ml' and Category='Strong'";
-            SqlCommand cmdFor3ml330Strong = new SqlCommand(queryFor3ml330StrongLoss, con);
-            cmdFor3ml330Strong.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3ml330Strong.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3ml330Strong = new SqlDataAdapter();
-            daFor3ml330Strong.SelectCommand = cmdFor3ml330Strong;
-            daFor3ml330Strong.Fill(tbl3ml330StrongLoss);
+            tbl330StrongSold.Rows.Clear();
+            string queryFor330StrongSold = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='330ml' and Category='Strong'";
+            SqlCommand cmdFor330Strong = new SqlCommand(queryFor330StrongSold, con);
+            cmdFor330Strong.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor330Strong.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor330Strong = new SqlDataAdapter();
+            daFor330Strong.SelectCommand = cmdFor330Strong;
+            daFor330Strong.Fill(tbl330StrongSold);
 
             dtForPurchase650ml.Rows.Clear();
             // Fetches each purchase row and adds the quantities up in the loops below, rather than
             // using SUM. No matching rows leaves the total at 0.
-            string queryForPurchaseWHL3ml650 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='650ml' and Category='Strong'";
-            SqlCommand cmdForPurchaseWHL3ml650Strong = new SqlCommand(queryForPurchaseWHL3ml650, con);
-            cmdForPurchaseWHL3ml650Strong.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdForPurchaseWHL3ml650Strong.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daForPurchaseWHL3ml650Strong = new SqlDataAdapter();
-            daForPurchaseWHL3ml650Strong.SelectCommand = cmdForPurchaseWHL3ml650Strong;
-            daForPurchaseWHL3ml650Strong.Fill(dtForPurchase650ml);
+            string queryForPurchase650 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='650ml' and Category='Strong'";
+            SqlCommand cmdForPurchase650Strong = new SqlCommand(queryForPurchase650, con);
+            cmdForPurchase650Strong.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdForPurchase650Strong.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daForPurchase650Strong = new SqlDataAdapter();
+            daForPurchase650Strong.SelectCommand = cmdForPurchase650Strong;
+            daForPurchase650Strong.Fill(dtForPurchase650ml);
 
             int totalPurchase650Quantity = 0;
             for (int i = 0; i < dtForPurchase650ml.Rows.Count; i++)
@@ -350,13 +349,13 @@ namespace BottleLog
             }
 
             dtForPurchase500ml.Rows.Clear();
-            string queryForPurchaseWHL3ml500 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='500ml' and Category='Strong'";
-            SqlCommand cmdForPurchaseWHL3ml500Strong = new SqlCommand(queryForPurchaseWHL3ml500, con);
-            cmdForPurchaseWHL3ml500Strong.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdForPurchaseWHL3ml500Strong.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daForPurchaseWHL3ml500Strong = new SqlDataAdapter();
-            daForPurchaseWHL3ml500Strong.SelectCommand = cmdForPurchaseWHL3ml500Strong;
-            daForPurchaseWHL3ml500Strong.Fill(dtForPurchase500ml);
+            string queryForPurchase500 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='500ml' and Category='Strong'";
+            SqlCommand cmdForPurchase500Strong = new SqlCommand(queryForPurchase500, con);
+            cmdForPurchase500Strong.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdForPurchase500Strong.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daForPurchase500Strong = new SqlDataAdapter();
+            daForPurchase500Strong.SelectCommand = cmdForPurchase500Strong;
+            daForPurchase500Strong.Fill(dtForPurchase500ml);
 
             int totalPurchase500Quantity = 0;
             for (int i = 0; i < dtForPurchase500ml.Rows.Count; i++)
@@ -365,13 +364,13 @@ namespace BottleLog
             }
 
             dtForPurchase330ml.Rows.Clear();
-            string queryForPurchaseWHL3ml330 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='330ml' and Category='Strong'";
-            SqlCommand cmdForPurchaseWHL3ml330Strong = new SqlCommand(queryForPurchaseWHL3ml330, con);
-            cmdForPurchaseWHL3ml330Strong.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdForPurchaseWHL3ml330Strong.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daForPurchaseWHL3ml330Strong = new SqlDataAdapter();
-            daForPurchaseWHL3ml330Strong.SelectCommand = cmdForPurchaseWHL3ml330Strong;
-            daForPurchaseWHL3ml330Strong.Fill(dtForPurchase330ml);
+            string queryForPurchase330 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='330ml' and Category='Strong'";
+            SqlCommand cmdForPurchase330Strong = new SqlCommand(queryForPurchase330, con);
+            cmdForPurchase330Strong.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdForPurchase330Strong.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daForPurchase330Strong = new SqlDataAdapter();
+            daForPurchase330Strong.SelectCommand = cmdForPurchase330Strong;
+            daForPurchase330Strong.Fill(dtForPurchase330ml);
 
             int totalPurchase330Quantity = 0;
             for (int i = 0; i < dtForPurchase330ml.Rows.Count; i++)
@@ -380,46 +379,46 @@ namespace BottleLog
             }
 
 
-            tblOpeningClosingBalanceStock3ml650Strong.Rows.Clear();
+            tblOpeningClosingBalanceStock650Strong.Rows.Clear();
             // Both balances are summed across every product of this size and category that has a
             // MonthlyBalanceStock row dated within the month.
-            string query3ml650WHLBalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='650ml' and Category='Strong'";
-            SqlCommand cmdFor3ml650WHLBalanceStock = new SqlCommand(query3ml650WHLBalanceStock, con);
-            cmdFor3ml650WHLBalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3ml650WHLBalanceStock.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3ml650WHLBalanceStock = new SqlDataAdapter();
-            daFor3ml650WHLBalanceStock.SelectCommand = cmdFor3ml650WHLBalanceStock;
-            daFor3ml650WHLBalanceStock.Fill(tblOpeningClosingBalanceStock3ml650Strong);
+            string query650BalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='650ml' and Category='Strong'";
+            SqlCommand cmdFor650BalanceStock = new SqlCommand(query650BalanceStock, con);
+            cmdFor650BalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor650BalanceStock.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor650BalanceStock = new SqlDataAdapter();
+            daFor650BalanceStock.SelectCommand = cmdFor650BalanceStock;
+            daFor650BalanceStock.Fill(tblOpeningClosingBalanceStock650Strong);
 
-            tblOpeningClosingBalanceStock3ml500Strong.Rows.Clear();
-            string query3ml500WHLBalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='500ml' and Category='Strong'";
-            SqlCommand cmdFor3ml500WHLBalanceStock = new SqlCommand(query3ml500WHLBalanceStock, con);
-            cmdFor3ml500WHLBalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3ml500WHLBalanceStock.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3ml500WHLBalanceStock = new SqlDataAdapter();
-            daFor3ml500WHLBalanceStock.SelectCommand = cmdFor3ml500WHLBalanceStock;
-            daFor3ml500WHLBalanceStock.Fill(tblOpeningClosingBalanceStock3ml500Strong);
+            tblOpeningClosingBalanceStock500Strong.Rows.Clear();
+            string query500BalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='500ml' and Category='Strong'";
+            SqlCommand cmdFor500BalanceStock = new SqlCommand(query500BalanceStock, con);
+            cmdFor500BalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor500BalanceStock.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor500BalanceStock = new SqlDataAdapter();
+            daFor500BalanceStock.SelectCommand = cmdFor500BalanceStock;
+            daFor500BalanceStock.Fill(tblOpeningClosingBalanceStock500Strong);
 
-            tblOpeningClosingBalanceStock3ml330Strong.Rows.Clear();
-            string query3ml330WHLBalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='330ml' and Category='Strong'";
-            SqlCommand cmdFor3ml330WHLBalanceStock = new SqlCommand(query3ml330WHLBalanceStock, con);
-            cmdFor3ml330WHLBalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3ml330WHLBalanceStock.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3ml330WHLBalanceStock = new SqlDataAdapter();
-            daFor3ml330WHLBalanceStock.SelectCommand = cmdFor3ml330WHLBalanceStock;
-            daFor3ml330WHLBalanceStock.Fill(tblOpeningClosingBalanceStock3ml330Strong);
+            tblOpeningClosingBalanceStock330Strong.Rows.Clear();
+            string query330BalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='330ml' and Category='Strong'";
+            SqlCommand cmdFor330BalanceStock = new SqlCommand(query330BalanceStock, con);
+            cmdFor330BalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor330BalanceStock.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor330BalanceStock = new SqlDataAdapter();
+            daFor330BalanceStock.SelectCommand = cmdFor330BalanceStock;
+            daFor330BalanceStock.Fill(tblOpeningClosingBalanceStock330Strong);
 
             // Cells 0 and 1 are left empty. arrangeData never reads them.
             DataRow dr = dt.NewRow();
             
-            if (tblOpeningClosingBalanceStock3ml650Strong.Rows.Count != 0)
+            if (tblOpeningClosingBalanceStock650Strong.Rows.Count != 0)
             {
                 try
                 {
                     // Field<int> throws when the SUM is NULL (nothing matched) or the column is
                     // not int. The catch then writes "0" for both opening and closing.
-                    dr[2] = tblOpeningClosingBalanceStock3ml650Strong.Rows[0].Field<int>(0).ToString();
-                    dr[11] = tblOpeningClosingBalanceStock3ml650Strong.Rows[0].Field<int>(1).ToString();
+                    dr[2] = tblOpeningClosingBalanceStock650Strong.Rows[0].Field<int>(0).ToString();
+                    dr[11] = tblOpeningClosingBalanceStock650Strong.Rows[0].Field<int>(1).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -433,12 +432,12 @@ namespace BottleLog
                 dr[11] = "0";
             }
 
-            if (tblOpeningClosingBalanceStock3ml500Strong.Rows.Count != 0)
+            if (tblOpeningClosingBalanceStock500Strong.Rows.Count != 0)
             {
                 try
                 {
-                    dr[3] = tblOpeningClosingBalanceStock3ml500Strong.Rows[0].Field<int>(0).ToString();
-                    dr[12] = tblOpeningClosingBalanceStock3ml500Strong.Rows[0].Field<int>(1).ToString();
+                    dr[3] = tblOpeningClosingBalanceStock500Strong.Rows[0].Field<int>(0).ToString();
+                    dr[12] = tblOpeningClosingBalanceStock500Strong.Rows[0].Field<int>(1).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -452,12 +451,12 @@ namespace BottleLog
                 dr[12] = "0";
             }
 
-            if (tblOpeningClosingBalanceStock3ml330Strong.Rows.Count != 0)
+            if (tblOpeningClosingBalanceStock330Strong.Rows.Count != 0)
             {
                 try
                 {
-                    dr[4] = tblOpeningClosingBalanceStock3ml330Strong.Rows[0].Field<int>(0).ToString();
-                    dr[13] = tblOpeningClosingBalanceStock3ml330Strong.Rows[0].Field<int>(1).ToString();
+                    dr[4] = tblOpeningClosingBalanceStock330Strong.Rows[0].Field<int>(0).ToString();
+                    dr[13] = tblOpeningClosingBalanceStock330Strong.Rows[0].Field<int>(1).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -476,13 +475,13 @@ namespace BottleLog
             dr[5] = totalPurchase650Quantity;
             dr[6] = totalPurchase500Quantity;
             dr[7] = totalPurchase330Quantity;
-            if (tbl3ml650StrongLoss.Rows.Count != 0)
+            if (tbl650StrongSold.Rows.Count != 0)
             {
                 try
                 {
                     // A NULL sales sum, meaning nothing sold this month, ends in the catch and
                     // shows as "0".
-                    dr[8] = tbl3ml650StrongLoss.Rows[0].Field<int>(0).ToString();
+                    dr[8] = tbl650StrongSold.Rows[0].Field<int>(0).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -494,11 +493,11 @@ namespace BottleLog
                 dr[8] = "0";
             }
 
-            if (tbl3ml500StrongLoss.Rows.Count != 0)
+            if (tbl500StrongSold.Rows.Count != 0)
             {
                 try
                 {
-                    dr[9] = tbl3ml500StrongLoss.Rows[0].Field<int>(0).ToString();
+                    dr[9] = tbl500StrongSold.Rows[0].Field<int>(0).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -510,11 +509,11 @@ namespace BottleLog
                 dr[9] = "0";
             }
 
-            if (tbl3ml330StrongLoss.Rows.Count != 0)
+            if (tbl330StrongSold.Rows.Count != 0)
             {
                 try
                 {
-                    dr[10] = tbl3ml330StrongLoss.Rows[0].Field<int>(0).ToString();
+                    dr[10] = tbl330StrongSold.Rows[0].Field<int>(0).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -542,19 +541,19 @@ namespace BottleLog
             SqlConnection con = new SqlConnection(Form1.constring);
             con.Open();
 
-            DataTable tblProductsWhl3lLoss = new DataTable();
+            DataTable tbl750WineSold = new DataTable();
 
-            DataTable tblProductsWhl6lLoss = new DataTable();
+            DataTable tbl375WineSold = new DataTable();
 
-            DataTable tblProductsWhsLoss18L = new DataTable();
+            DataTable tbl180WineSold = new DataTable();
+
+            DataTable dtForPurchase750ml = new DataTable();
 
             DataTable dtForPurchase375ml = new DataTable();
 
-            DataTable dtForPurchase180ml = new DataTable();
+            DataTable tblOpeningClosingBalanceStock750Wine = new DataTable();
 
-            DataTable tblOpeningClosingBalanceStock375WHL = new DataTable();
-
-            DataTable tblOpeningClosingBalanceStock180WHL = new DataTable();
+            DataTable tblOpeningClosingBalanceStock375Wine = new DataTable();
 
 
             // Positions matter, not names. Column 2+k is opening, 5+k purchase, 8+k sold and 11+k
@@ -575,126 +574,124 @@ namespace BottleLog
             dt.Columns.Add("Closing Balance  ");
 
 
-            DateTime todayDateTime = DateTime.Now.Date;
-            tblProductsWhl3lLoss.Rows.Clear();
+            tbl750WineSold.Rows.Clear();
             // Sold quantity for 750ml wine, which goes to cell 8.
-            string queryFor3lLoss = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='750ml' and Category='Wine'";
-            SqlCommand cmdFor3l = new SqlCommand(queryFor3lLoss, con);
-            cmdFor3l.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3l.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3l = new SqlDataAdapter();
-            daFor3l.SelectCommand = cmdFor3l;
-            daFor3l.Fill(tblProductsWhl3lLoss);
+            string queryFor750WineSold = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='750ml' and Category='Wine'";
+            SqlCommand cmdFor750Wine = new SqlCommand(queryFor750WineSold, con);
+            cmdFor750Wine.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor750Wine.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor750Wine = new SqlDataAdapter();
+            daFor750Wine.SelectCommand = cmdFor750Wine;
+            daFor750Wine.Fill(tbl750WineSold);
 
-            tblProductsWhl6lLoss.Rows.Clear();
-            string queryFor3lLoss375 = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='375ml' and Category='Wine'";
-            SqlCommand cmdFor3lLoss375 = new SqlCommand(queryFor3lLoss375, con);
-            cmdFor3lLoss375.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3lLoss375.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3lLoss375 = new SqlDataAdapter();
-            daFor3lLoss375.SelectCommand = cmdFor3lLoss375;
-            daFor3lLoss375.Fill(tblProductsWhl6lLoss);
+            tbl375WineSold.Rows.Clear();
+            string queryFor375WineSold = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='375ml' and Category='Wine'";
+            SqlCommand cmdFor375Wine = new SqlCommand(queryFor375WineSold, con);
+            cmdFor375Wine.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor375Wine.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor375Wine = new SqlDataAdapter();
+            daFor375Wine.SelectCommand = cmdFor375Wine;
+            daFor375Wine.Fill(tbl375WineSold);
 
 
-            tblProductsWhsLoss18L.Rows.Clear();
-            string queryForWHL18LLoss180 = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='180ml' and Category='Wine'";
-            SqlCommand cmdForsettingWHL18LLoss180 = new SqlCommand(queryForWHL18LLoss180, con);
-            cmdForsettingWHL18LLoss180.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdForsettingWHL18LLoss180.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daForsettingWHL18LLoss180 = new SqlDataAdapter();
-            daForsettingWHL18LLoss180.SelectCommand = cmdForsettingWHL18LLoss180;
-            daForsettingWHL18LLoss180.Fill(tblProductsWhsLoss18L);
+            tbl180WineSold.Rows.Clear();
+            string queryFor180WineSold = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='180ml' and Category='Wine'";
+            SqlCommand cmdFor180Wine = new SqlCommand(queryFor180WineSold, con);
+            cmdFor180Wine.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor180Wine.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor180Wine = new SqlDataAdapter();
+            daFor180Wine.SelectCommand = cmdFor180Wine;
+            daFor180Wine.Fill(tbl180WineSold);
+
+            dtForPurchase750ml.Rows.Clear();
+            // This query sums 750ml purchases, which go to cell 5. The next two cover 375ml (cell 6)
+            // and 180ml (cell 7).
+            string queryForPurchase750 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='750ml' and Category='Wine'";
+            SqlCommand cmdForPurchase750Wine = new SqlCommand(queryForPurchase750, con);
+            cmdForPurchase750Wine.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdForPurchase750Wine.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daForPurchase750Wine = new SqlDataAdapter();
+            daForPurchase750Wine.SelectCommand = cmdForPurchase750Wine;
+            daForPurchase750Wine.Fill(dtForPurchase750ml);
+
+            int totalPurchase750Quantity = 0;
+            for (int i = 0; i < dtForPurchase750ml.Rows.Count; i++)
+            {
+                totalPurchase750Quantity = totalPurchase750Quantity + Convert.ToInt32(dtForPurchase750ml.Rows[i][0]);
+            }
 
             dtForPurchase375ml.Rows.Clear();
-            // Despite the variable names, this query sums 750ml purchases, which go to cell 5. The
-            // next two cover 375ml (cell 6) and 180ml (cell 7).
-            string queryForPurchaseWHL375 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='750ml' and Category='Wine'";
-            SqlCommand cmdForPurchaseWHL375 = new SqlCommand(queryForPurchaseWHL375, con);
-            cmdForPurchaseWHL375.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdForPurchaseWHL375.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daForPurchaseWHL375 = new SqlDataAdapter();
-            daForPurchaseWHL375.SelectCommand = cmdForPurchaseWHL375;
-            daForPurchaseWHL375.Fill(dtForPurchase375ml);
-
-            int totalQuantity375ml = 0;
+            string queryForPurchase375 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='375ml' and Category='Wine'";
+            SqlCommand cmdForPurchase375Wine = new SqlCommand(queryForPurchase375, con);
+            cmdForPurchase375Wine.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdForPurchase375Wine.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daForPurchase375Wine = new SqlDataAdapter();
+            daForPurchase375Wine.SelectCommand = cmdForPurchase375Wine;
+            daForPurchase375Wine.Fill(dtForPurchase375ml);
+            int totalPurchase375Quantity = 0;
             for (int i = 0; i < dtForPurchase375ml.Rows.Count; i++)
             {
-                totalQuantity375ml = totalQuantity375ml + Convert.ToInt32(dtForPurchase375ml.Rows[i][0]);
+                totalPurchase375Quantity = totalPurchase375Quantity + Convert.ToInt32(dtForPurchase375ml.Rows[i][0]);
             }
 
+            DataTable dtForPurchase180ml = new DataTable();
             dtForPurchase180ml.Rows.Clear();
-            string queryForPurchaseWHL180 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='375ml' and Category='Wine'";
-            SqlCommand cmdForPurchaseWHL180 = new SqlCommand(queryForPurchaseWHL180, con);
-            cmdForPurchaseWHL180.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdForPurchaseWHL180.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daForPurchaseWHL180 = new SqlDataAdapter();
-            daForPurchaseWHL180.SelectCommand = cmdForPurchaseWHL180;
-            daForPurchaseWHL180.Fill(dtForPurchase180ml);
-            int totalQuantity180ml = 0;
+            string queryForPurchase180 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='180ml' and Category='Wine'";
+            SqlCommand cmdForPurchase180Wine = new SqlCommand(queryForPurchase180, con);
+            cmdForPurchase180Wine.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdForPurchase180Wine.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daForPurchase180Wine = new SqlDataAdapter();
+            daForPurchase180Wine.SelectCommand = cmdForPurchase180Wine;
+            daForPurchase180Wine.Fill(dtForPurchase180ml);
+
+            int totalPurchase180Quantity = 0;
             for (int i = 0; i < dtForPurchase180ml.Rows.Count; i++)
             {
-                totalQuantity180ml = totalQuantity180ml + Convert.ToInt32(dtForPurchase180ml.Rows[i][0]);
-            }
-
-            DataTable dtForPurchase18ml = new DataTable();
-            dtForPurchase18ml.Rows.Clear();
-            string queryForPurchaseWHL18 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='180ml' and Category='Wine'";
-            SqlCommand cmdForPurchaseWHL18 = new SqlCommand(queryForPurchaseWHL18, con);
-            cmdForPurchaseWHL18.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdForPurchaseWHL18.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daForPurchaseWHL18 = new SqlDataAdapter();
-            daForPurchaseWHL18.SelectCommand = cmdForPurchaseWHL18;
-            daForPurchaseWHL18.Fill(dtForPurchase18ml);
-
-            int totalQuantity18ml = 0;
-            for (int i = 0; i < dtForPurchase18ml.Rows.Count; i++)
-            {
-                totalQuantity18ml = totalQuantity18ml + Convert.ToInt32(dtForPurchase18ml.Rows[i][0]);
+                totalPurchase180Quantity = totalPurchase180Quantity + Convert.ToInt32(dtForPurchase180ml.Rows[i][0]);
             }
 
 
-            tblOpeningClosingBalanceStock375WHL.Rows.Clear();
-            // 750ml balances go to cells 2 and 11, 375ml to 3 and 12, and 180ml to 4 and 13,
-            // whatever the table names suggest.
-            string query3lWHLBalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='750ml' and Category='Wine'";
-            SqlCommand cmdFor3lWHLBalanceStock = new SqlCommand(query3lWHLBalanceStock, con);
-            cmdFor3lWHLBalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3lWHLBalanceStock.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3lWHLBalanceStock = new SqlDataAdapter();
-            daFor3lWHLBalanceStock.SelectCommand = cmdFor3lWHLBalanceStock;
-            daFor3lWHLBalanceStock.Fill(tblOpeningClosingBalanceStock375WHL);
+            tblOpeningClosingBalanceStock750Wine.Rows.Clear();
+            // 750ml balances go to cells 2 and 11, 375ml to 3 and 12, and 180ml to 4 and 13.
+            string query750BalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='750ml' and Category='Wine'";
+            SqlCommand cmdFor750BalanceStock = new SqlCommand(query750BalanceStock, con);
+            cmdFor750BalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor750BalanceStock.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor750BalanceStock = new SqlDataAdapter();
+            daFor750BalanceStock.SelectCommand = cmdFor750BalanceStock;
+            daFor750BalanceStock.Fill(tblOpeningClosingBalanceStock750Wine);
 
-            tblOpeningClosingBalanceStock180WHL.Rows.Clear();
-            string query6lWHLBalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='375ml' and Category='Wine'";
-            SqlCommand cmdFor6lWHLBalanceStock = new SqlCommand(query6lWHLBalanceStock, con);
-            cmdFor6lWHLBalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor6lWHLBalanceStock.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor6lWHLBalanceStock = new SqlDataAdapter();
-            daFor6lWHLBalanceStock.SelectCommand = cmdFor6lWHLBalanceStock;
-            daFor6lWHLBalanceStock.Fill(tblOpeningClosingBalanceStock180WHL);
+            tblOpeningClosingBalanceStock375Wine.Rows.Clear();
+            string query375BalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='375ml' and Category='Wine'";
+            SqlCommand cmdFor375BalanceStock = new SqlCommand(query375BalanceStock, con);
+            cmdFor375BalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor375BalanceStock.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor375BalanceStock = new SqlDataAdapter();
+            daFor375BalanceStock.SelectCommand = cmdFor375BalanceStock;
+            daFor375BalanceStock.Fill(tblOpeningClosingBalanceStock375Wine);
 
-            DataTable tblOpeningClosingBalanceStock18WHL = new DataTable();
-            tblOpeningClosingBalanceStock18WHL.Rows.Clear();
-            string query18WHLBalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='180ml' and Category='Wine'";
-            SqlCommand cmdFor18WHLBalanceStock = new SqlCommand(query18WHLBalanceStock, con);
-            cmdFor18WHLBalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor18WHLBalanceStock.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor18WHLBalanceStock = new SqlDataAdapter();
-            daFor18WHLBalanceStock.SelectCommand = cmdFor18WHLBalanceStock;
-            daFor18WHLBalanceStock.Fill(tblOpeningClosingBalanceStock18WHL);
+            DataTable tblOpeningClosingBalanceStock180Wine = new DataTable();
+            tblOpeningClosingBalanceStock180Wine.Rows.Clear();
+            string query180BalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='180ml' and Category='Wine'";
+            SqlCommand cmdFor180BalanceStock = new SqlCommand(query180BalanceStock, con);
+            cmdFor180BalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor180BalanceStock.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor180BalanceStock = new SqlDataAdapter();
+            daFor180BalanceStock.SelectCommand = cmdFor180BalanceStock;
+            daFor180BalanceStock.Fill(tblOpeningClosingBalanceStock180Wine);
 
             
 
             DataRow dr = dt.NewRow();
 
-            if (tblOpeningClosingBalanceStock375WHL.Rows.Count != 0)
+            if (tblOpeningClosingBalanceStock750Wine.Rows.Count != 0)
             {
                 try
                 {
                     // A NULL sum, meaning no balance rows for the month, or a non-int column makes
                     // Field<int> throw. Both balances then become "0".
-                    dr[2] = tblOpeningClosingBalanceStock375WHL.Rows[0].Field<int>(0).ToString();
-                    dr[11] = tblOpeningClosingBalanceStock375WHL.Rows[0].Field<int>(1).ToString();
+                    dr[2] = tblOpeningClosingBalanceStock750Wine.Rows[0].Field<int>(0).ToString();
+                    dr[11] = tblOpeningClosingBalanceStock750Wine.Rows[0].Field<int>(1).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -708,12 +705,12 @@ namespace BottleLog
                 dr[11] = "0";
             }
 
-            if (tblOpeningClosingBalanceStock180WHL.Rows.Count != 0)
+            if (tblOpeningClosingBalanceStock375Wine.Rows.Count != 0)
             {
                 try
                 {
-                    dr[3] = tblOpeningClosingBalanceStock180WHL.Rows[0].Field<int>(0).ToString();
-                    dr[12] = tblOpeningClosingBalanceStock180WHL.Rows[0].Field<int>(1).ToString();
+                    dr[3] = tblOpeningClosingBalanceStock375Wine.Rows[0].Field<int>(0).ToString();
+                    dr[12] = tblOpeningClosingBalanceStock375Wine.Rows[0].Field<int>(1).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -727,12 +724,12 @@ namespace BottleLog
                 dr[12] = "0";
             }
 
-            if (tblOpeningClosingBalanceStock18WHL.Rows.Count != 0)
+            if (tblOpeningClosingBalanceStock180Wine.Rows.Count != 0)
             {
                 try
                 {
-                    dr[4] = tblOpeningClosingBalanceStock18WHL.Rows[0].Field<int>(0).ToString();
-                    dr[13] = tblOpeningClosingBalanceStock18WHL.Rows[0].Field<int>(1).ToString();
+                    dr[4] = tblOpeningClosingBalanceStock180Wine.Rows[0].Field<int>(0).ToString();
+                    dr[13] = tblOpeningClosingBalanceStock180Wine.Rows[0].Field<int>(1).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -749,14 +746,14 @@ namespace BottleLog
             
 
             // Cells 5, 6 and 7 hold 750ml, 375ml and 180ml purchases, in that order.
-            dr[5] = totalQuantity375ml;
-            dr[6] = totalQuantity180ml;
-            dr[7] = totalQuantity18ml;
-            if (tblProductsWhl3lLoss.Rows.Count != 0)
+            dr[5] = totalPurchase750Quantity;
+            dr[6] = totalPurchase375Quantity;
+            dr[7] = totalPurchase180Quantity;
+            if (tbl750WineSold.Rows.Count != 0)
             {
                 try
                 {
-                    dr[8] = tblProductsWhl3lLoss.Rows[0].Field<int>(0).ToString();
+                    dr[8] = tbl750WineSold.Rows[0].Field<int>(0).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -768,11 +765,11 @@ namespace BottleLog
                 dr[8] = "0";
             }
 
-            if (tblProductsWhl6lLoss.Rows.Count != 0)
+            if (tbl375WineSold.Rows.Count != 0)
             {
                 try
                 {
-                    dr[9] = tblProductsWhl6lLoss.Rows[0].Field<int>(0).ToString();
+                    dr[9] = tbl375WineSold.Rows[0].Field<int>(0).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -784,11 +781,11 @@ namespace BottleLog
                 dr[9] = "0";
             }
 
-            if (tblProductsWhsLoss18L.Rows.Count != 0)
+            if (tbl180WineSold.Rows.Count != 0)
             {
                 try
                 {
-                    dr[10] = tblProductsWhsLoss18L.Rows[0].Field<int>(0).ToString();
+                    dr[10] = tbl180WineSold.Rows[0].Field<int>(0).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -816,11 +813,11 @@ namespace BottleLog
             SqlConnection con = new SqlConnection(Form1.constring);
             con.Open();
 
-            DataTable tbl3ml650MildLoss = new DataTable();
+            DataTable tbl650MildSold = new DataTable();
 
-            DataTable tbl3ml500MildLoss = new DataTable();
+            DataTable tbl500MildSold = new DataTable();
 
-            DataTable tbl3ml330MildLoss = new DataTable();
+            DataTable tbl330MildSold = new DataTable();
 
             DataTable dtForPurchase650ml = new DataTable();
 
@@ -828,48 +825,47 @@ namespace BottleLog
 
             DataTable dtForPurchase330ml = new DataTable();
 
-            DataTable tblOpeningClosingBalanceStock3ml650Mild = new DataTable();
+            DataTable tblOpeningClosingBalanceStock650Mild = new DataTable();
 
-            DataTable tblOpeningClosingBalanceStock3ml500Mild = new DataTable();
+            DataTable tblOpeningClosingBalanceStock500Mild = new DataTable();
 
-            DataTable tblOpeningClosingBalanceStock3ml330Mild = new DataTable();
+            DataTable tblOpeningClosingBalanceStock330Mild = new DataTable();
 
-            DateTime todayDateTime = DateTime.Now.Date;
-            tbl3ml650MildLoss.Rows.Clear();
-            string queryFor3ml650MildLoss = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='650ml' and Category='Mild'";
-            SqlCommand cmdFor3ml650Mild = new SqlCommand(queryFor3ml650MildLoss, con);
-            cmdFor3ml650Mild.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3ml650Mild.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3ml650Mild = new SqlDataAdapter();
-            daFor3ml650Mild.SelectCommand = cmdFor3ml650Mild;
-            daFor3ml650Mild.Fill(tbl3ml650MildLoss);
+            tbl650MildSold.Rows.Clear();
+            string queryFor650MildSold = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='650ml' and Category='Mild'";
+            SqlCommand cmdFor650Mild = new SqlCommand(queryFor650MildSold, con);
+            cmdFor650Mild.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor650Mild.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor650Mild = new SqlDataAdapter();
+            daFor650Mild.SelectCommand = cmdFor650Mild;
+            daFor650Mild.Fill(tbl650MildSold);
 
-            tbl3ml500MildLoss.Rows.Clear();
-            string queryFor3ml500MildLoss = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='500ml' and Category='Mild'";
-            SqlCommand cmdFor3ml500Mild = new SqlCommand(queryFor3ml500MildLoss, con);
-            cmdFor3ml500Mild.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3ml500Mild.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3ml500Mild = new SqlDataAdapter();
-            daFor3ml500Mild.SelectCommand = cmdFor3ml500Mild;
-            daFor3ml500Mild.Fill(tbl3ml500MildLoss);
+            tbl500MildSold.Rows.Clear();
+            string queryFor500MildSold = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='500ml' and Category='Mild'";
+            SqlCommand cmdFor500Mild = new SqlCommand(queryFor500MildSold, con);
+            cmdFor500Mild.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor500Mild.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor500Mild = new SqlDataAdapter();
+            daFor500Mild.SelectCommand = cmdFor500Mild;
+            daFor500Mild.Fill(tbl500MildSold);
 
-            tbl3ml330MildLoss.Rows.Clear();
-            string queryFor3ml330MildLoss = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='330ml' and Category='Mild'";
-            SqlCommand cmdFor3ml330Mild = new SqlCommand(queryFor3ml330MildLoss, con);
-            cmdFor3ml330Mild.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3ml330Mild.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3ml330Mild = new SqlDataAdapter();
-            daFor3ml330Mild.SelectCommand = cmdFor3ml330Mild;
-            daFor3ml330Mild.Fill(tbl3ml330MildLoss);
+            tbl330MildSold.Rows.Clear();
+            string queryFor330MildSold = "Select SUM(QuantitySold) from SaleMaster INNER JOIN Products ON SaleMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='330ml' and Category='Mild'";
+            SqlCommand cmdFor330Mild = new SqlCommand(queryFor330MildSold, con);
+            cmdFor330Mild.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor330Mild.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor330Mild = new SqlDataAdapter();
+            daFor330Mild.SelectCommand = cmdFor330Mild;
+            daFor330Mild.Fill(tbl330MildSold);
 
             dtForPurchase650ml.Rows.Clear();
-            string queryForPurchaseWHL3ml650 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='650ml' and Category='Mild'";
-            SqlCommand cmdForPurchaseWHL3ml650Mild = new SqlCommand(queryForPurchaseWHL3ml650, con);
-            cmdForPurchaseWHL3ml650Mild.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdForPurchaseWHL3ml650Mild.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daForPurchaseWHL3ml650Mild = new SqlDataAdapter();
-            daForPurchaseWHL3ml650Mild.SelectCommand = cmdForPurchaseWHL3ml650Mild;
-            daForPurchaseWHL3ml650Mild.Fill(dtForPurchase650ml);
+            string queryForPurchase650 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='650ml' and Category='Mild'";
+            SqlCommand cmdForPurchase650Mild = new SqlCommand(queryForPurchase650, con);
+            cmdForPurchase650Mild.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdForPurchase650Mild.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daForPurchase650Mild = new SqlDataAdapter();
+            daForPurchase650Mild.SelectCommand = cmdForPurchase650Mild;
+            daForPurchase650Mild.Fill(dtForPurchase650ml);
 
             int totalPurchase650Quantity = 0;
             for (int i = 0; i < dtForPurchase650ml.Rows.Count; i++)
@@ -878,13 +874,13 @@ namespace BottleLog
             }
 
             dtForPurchase500ml.Rows.Clear();
-            string queryForPurchaseWHL3ml500 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='500ml' and Category='Mild'";
-            SqlCommand cmdForPurchaseWHL3ml500Mild = new SqlCommand(queryForPurchaseWHL3ml500, con);
-            cmdForPurchaseWHL3ml500Mild.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdForPurchaseWHL3ml500Mild.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daForPurchaseWHL3ml500Mild = new SqlDataAdapter();
-            daForPurchaseWHL3ml500Mild.SelectCommand = cmdForPurchaseWHL3ml500Mild;
-            daForPurchaseWHL3ml500Mild.Fill(dtForPurchase500ml);
+            string queryForPurchase500 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='500ml' and Category='Mild'";
+            SqlCommand cmdForPurchase500Mild = new SqlCommand(queryForPurchase500, con);
+            cmdForPurchase500Mild.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdForPurchase500Mild.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daForPurchase500Mild = new SqlDataAdapter();
+            daForPurchase500Mild.SelectCommand = cmdForPurchase500Mild;
+            daForPurchase500Mild.Fill(dtForPurchase500ml);
 
             int totalPurchase500Quantity = 0;
             for (int i = 0; i < dtForPurchase500ml.Rows.Count; i++)
@@ -893,13 +889,13 @@ namespace BottleLog
             }
 
             dtForPurchase330ml.Rows.Clear();
-            string queryForPurchaseWHL3ml330 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='330ml' and Category='Mild'";
-            SqlCommand cmdForPurchaseWHL3ml330Mild = new SqlCommand(queryForPurchaseWHL3ml330, con);
-            cmdForPurchaseWHL3ml330Mild.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdForPurchaseWHL3ml330Mild.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daForPurchaseWHL3ml330Mild = new SqlDataAdapter();
-            daForPurchaseWHL3ml330Mild.SelectCommand = cmdForPurchaseWHL3ml330Mild;
-            daForPurchaseWHL3ml330Mild.Fill(dtForPurchase330ml);
+            string queryForPurchase330 = "Select quantity from PurchaseMaster INNER JOIN Products ON PurchaseMaster.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='330ml' and Category='Mild'";
+            SqlCommand cmdForPurchase330Mild = new SqlCommand(queryForPurchase330, con);
+            cmdForPurchase330Mild.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdForPurchase330Mild.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daForPurchase330Mild = new SqlDataAdapter();
+            daForPurchase330Mild.SelectCommand = cmdForPurchase330Mild;
+            daForPurchase330Mild.Fill(dtForPurchase330ml);
 
             int totalPurchase330Quantity = 0;
             for (int i = 0; i < dtForPurchase330ml.Rows.Count; i++)
@@ -907,32 +903,32 @@ namespace BottleLog
                 totalPurchase330Quantity = totalPurchase330Quantity + Convert.ToInt32(dtForPurchase330ml.Rows[i][0]);
             }
 
-            tblOpeningClosingBalanceStock3ml650Mild.Rows.Clear();
-            string query3ml650WHLBalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='650ml' and Category='Mild'";
-            SqlCommand cmdFor3ml650WHLBalanceStock = new SqlCommand(query3ml650WHLBalanceStock, con);
-            cmdFor3ml650WHLBalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3ml650WHLBalanceStock.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3ml650WHLBalanceStock = new SqlDataAdapter();
-            daFor3ml650WHLBalanceStock.SelectCommand = cmdFor3ml650WHLBalanceStock;
-            daFor3ml650WHLBalanceStock.Fill(tblOpeningClosingBalanceStock3ml650Mild);
+            tblOpeningClosingBalanceStock650Mild.Rows.Clear();
+            string query650BalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='650ml' and Category='Mild'";
+            SqlCommand cmdFor650BalanceStock = new SqlCommand(query650BalanceStock, con);
+            cmdFor650BalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor650BalanceStock.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor650BalanceStock = new SqlDataAdapter();
+            daFor650BalanceStock.SelectCommand = cmdFor650BalanceStock;
+            daFor650BalanceStock.Fill(tblOpeningClosingBalanceStock650Mild);
 
-            tblOpeningClosingBalanceStock3ml500Mild.Rows.Clear();
-            string query3ml500WHLBalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='500ml' and Category='Mild'";
-            SqlCommand cmdFor3ml500WHLBalanceStock = new SqlCommand(query3ml500WHLBalanceStock, con);
-            cmdFor3ml500WHLBalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3ml500WHLBalanceStock.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3ml500WHLBalanceStock = new SqlDataAdapter();
-            daFor3ml500WHLBalanceStock.SelectCommand = cmdFor3ml500WHLBalanceStock;
-            daFor3ml500WHLBalanceStock.Fill(tblOpeningClosingBalanceStock3ml500Mild);
+            tblOpeningClosingBalanceStock500Mild.Rows.Clear();
+            string query500BalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='500ml' and Category='Mild'";
+            SqlCommand cmdFor500BalanceStock = new SqlCommand(query500BalanceStock, con);
+            cmdFor500BalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor500BalanceStock.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor500BalanceStock = new SqlDataAdapter();
+            daFor500BalanceStock.SelectCommand = cmdFor500BalanceStock;
+            daFor500BalanceStock.Fill(tblOpeningClosingBalanceStock500Mild);
 
-            tblOpeningClosingBalanceStock3ml330Mild.Rows.Clear();
-            string query3ml330WHLBalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='330ml' and Category='Mild'";
-            SqlCommand cmdFor3ml330WHLBalanceStock = new SqlCommand(query3ml330WHLBalanceStock, con);
-            cmdFor3ml330WHLBalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
-            cmdFor3ml330WHLBalanceStock.Parameters.AddWithValue("@toDate", toDate);
-            SqlDataAdapter daFor3ml330WHLBalanceStock = new SqlDataAdapter();
-            daFor3ml330WHLBalanceStock.SelectCommand = cmdFor3ml330WHLBalanceStock;
-            daFor3ml330WHLBalanceStock.Fill(tblOpeningClosingBalanceStock3ml330Mild);
+            tblOpeningClosingBalanceStock330Mild.Rows.Clear();
+            string query330BalanceStock = "Select SUM(OpeningBalance) as [Opening Balance],SUM(ClosingBalance) as [Closing Balance] from MonthlyBalanceStock INNER JOIN Products ON MonthlyBalanceStock.ProductId = Products.ProductId where date between @fromDate and @toDate and Specification='330ml' and Category='Mild'";
+            SqlCommand cmdFor330BalanceStock = new SqlCommand(query330BalanceStock, con);
+            cmdFor330BalanceStock.Parameters.AddWithValue("@fromDate", fromDate);
+            cmdFor330BalanceStock.Parameters.AddWithValue("@toDate", toDate);
+            SqlDataAdapter daFor330BalanceStock = new SqlDataAdapter();
+            daFor330BalanceStock.SelectCommand = cmdFor330BalanceStock;
+            daFor330BalanceStock.Fill(tblOpeningClosingBalanceStock330Mild);
 
             // Added here after the queries run, and again on every call. The table must be cleared
             // first, as dateTimePicker1_ValueChanged does.
@@ -952,14 +948,14 @@ namespace BottleLog
             dtForMild_records.Columns.Add("Closing Balance  ");
             DataRow dr = dtForMild_records.NewRow();
 
-            if (tblOpeningClosingBalanceStock3ml650Mild.Rows.Count != 0)
+            if (tblOpeningClosingBalanceStock650Mild.Rows.Count != 0)
             {
                 try
                 {
                     // A NULL sum or a non-int column makes Field<int> throw. Both balances then
                     // become "0".
-                    dr[2] = tblOpeningClosingBalanceStock3ml650Mild.Rows[0].Field<int>(0).ToString();
-                    dr[11] = tblOpeningClosingBalanceStock3ml650Mild.Rows[0].Field<int>(1).ToString();
+                    dr[2] = tblOpeningClosingBalanceStock650Mild.Rows[0].Field<int>(0).ToString();
+                    dr[11] = tblOpeningClosingBalanceStock650Mild.Rows[0].Field<int>(1).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -973,12 +969,12 @@ namespace BottleLog
                 dr[11] = "0";
             }
 
-            if (tblOpeningClosingBalanceStock3ml500Mild.Rows.Count != 0)
+            if (tblOpeningClosingBalanceStock500Mild.Rows.Count != 0)
             {
                 try
                 {
-                    dr[3] = tblOpeningClosingBalanceStock3ml500Mild.Rows[0].Field<int>(0).ToString();
-                    dr[12] = tblOpeningClosingBalanceStock3ml500Mild.Rows[0].Field<int>(1).ToString();
+                    dr[3] = tblOpeningClosingBalanceStock500Mild.Rows[0].Field<int>(0).ToString();
+                    dr[12] = tblOpeningClosingBalanceStock500Mild.Rows[0].Field<int>(1).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -992,12 +988,12 @@ namespace BottleLog
                 dr[12] = "0";
             }
 
-            if (tblOpeningClosingBalanceStock3ml330Mild.Rows.Count != 0)
+            if (tblOpeningClosingBalanceStock330Mild.Rows.Count != 0)
             {
                 try
                 {
-                    dr[4] = tblOpeningClosingBalanceStock3ml330Mild.Rows[0].Field<int>(0).ToString();
-                    dr[13] = tblOpeningClosingBalanceStock3ml330Mild.Rows[0].Field<int>(1).ToString();
+                    dr[4] = tblOpeningClosingBalanceStock330Mild.Rows[0].Field<int>(0).ToString();
+                    dr[13] = tblOpeningClosingBalanceStock330Mild.Rows[0].Field<int>(1).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -1015,11 +1011,11 @@ namespace BottleLog
             dr[5] = totalPurchase650Quantity;
             dr[6] = totalPurchase500Quantity;
             dr[7] = totalPurchase330Quantity;
-            if (tbl3ml650MildLoss.Rows.Count != 0)
+            if (tbl650MildSold.Rows.Count != 0)
             {
                 try
                 {
-                    dr[8] = tbl3ml650MildLoss.Rows[0].Field<int>(0).ToString();
+                    dr[8] = tbl650MildSold.Rows[0].Field<int>(0).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -1031,11 +1027,11 @@ namespace BottleLog
                 dr[8] = "0";
             }
 
-            if (tbl3ml500MildLoss.Rows.Count != 0)
+            if (tbl500MildSold.Rows.Count != 0)
             {
                 try
                 {
-                    dr[9] = tbl3ml500MildLoss.Rows[0].Field<int>(0).ToString();
+                    dr[9] = tbl500MildSold.Rows[0].Field<int>(0).ToString();
                 }
                 catch (Exception ex)
                 {
@@ -1047,11 +1043,11 @@ namespace BottleLog
                 dr[9] = "0";
             }
 
-            if (tbl3ml330MildLoss.Rows.Count != 0)
+            if (tbl330MildSold.Rows.Count != 0)
             {
                 try
                 {
-                    dr[10] = tbl3ml330MildLoss.Rows[0].Field<int>(0).ToString();
+                    dr[10] = tbl330MildSold.Rows[0].Field<int>(0).ToString();
                 }
                 catch (Exception ex)
                 {
