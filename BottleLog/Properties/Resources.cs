@@ -25,7 +25,7 @@ namespace BottleLog.Properties
         internal static Bitmap d { get { return Image("d"); } }
         internal static Bitmap delete1 { get { return Image("delete1"); } }
         internal static Bitmap hint { get { return Image("hint"); } }
-        internal static Bitmap imageedit_1_6527543738 { get { return Image("imageedit_1_6527543738"); } }
+        internal static Bitmap export { get { return Image("export"); } }
         internal static Bitmap m { get { return Image("m"); } }
         internal static Bitmap question_mark { get { return Image("question_mark"); } }
         internal static Bitmap redTriangle_red { get { return Image("redTriangle_red"); } }

@@ -130,7 +130,7 @@ namespace BottleLog
             this.btnExport.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnExport.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnExport.Font = new System.Drawing.Font("Calibri Light", 15F);
-            this.btnExport.Image = global::BottleLog.Properties.Resources.imageedit_1_6527543738;
+            this.btnExport.Image = global::BottleLog.Properties.Resources.export;
             this.btnExport.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnExport.Location = new System.Drawing.Point(12, 33);
             this.btnExport.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(236)))), ((int)(((byte)(234)))), ((int)(((byte)(228)))));
