@@ -984,10 +984,10 @@ namespace BottleLog
             // A product is listed if it is active, or if its RemovedDate is on or after the picked
             // date. A product removed later still appears on earlier sheets. DISTINCT gives one
             // row per name, even when a name exists in more than one size.
-            string sqlItems = "Select DISTINCT ProductName from Products where (Category='Strong' and Status=1) OR (RemovedDate>='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and Category='Strong')";
+            string sqlSTRONG = "Select DISTINCT ProductName from Products where (Category='Strong' and Status=1) OR (RemovedDate>='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and Category='Strong')";
             string sqlMILD = "Select DISTINCT ProductName from Products where (Category='Mild' and Status=1) OR (RemovedDate>='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and Category='Mild')";
             string sqlWINE = "Select DISTINCT ProductName from Products where (Category='Wine' and Status=1) OR (RemovedDate>='" + dateTimePicker1.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "' and Category='Wine')";
-            SqlCommand cmd = new SqlCommand(sqlItems, con);
+            SqlCommand cmd = new SqlCommand(sqlSTRONG, con);
             dts = new DataTable();
             SqlCommand cmdm = new SqlCommand(sqlMILD, con);
             dtm = new DataTable();

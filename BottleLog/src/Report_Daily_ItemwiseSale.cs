@@ -188,17 +188,13 @@ namespace BottleLog
             dt2.Columns.Add("Sale Price (Rs) (D)");
             dt2.Columns.Add("Sale using Sale Price (Rs) (E=A*D)");
 
-            string sql = "";
-            // This first command is replaced inside the loop before any use.
-            SqlCommand cmd = new SqlCommand(sql, conn);
-
             for (int i = 0; i < dt1.Rows.Count; i++)
             {
                 // Only the first SaleMaster row for this product and date is used. If the table
                 // holds several rows for the same day, only one quantity and one pair of prices
                 // counts toward the totals.
-                sql = "Select QuantitySold,cast(PurchasePrice AS Decimal(16,2)),cast(SellingPrice AS Decimal(16,2)) from SaleMaster where date=@date and ProductId=@id";
-                cmd = new SqlCommand(sql, conn);
+                string sql = "Select QuantitySold,cast(PurchasePrice AS Decimal(16,2)),cast(SellingPrice AS Decimal(16,2)) from SaleMaster where date=@date and ProductId=@id";
+                SqlCommand cmd = new SqlCommand(sql, conn);
                 cmd.Parameters.AddWithValue("@date", dateTimePicker1.Value.Date);
                 cmd.Parameters.AddWithValue("@id", dt1.Rows[i][0]);
                 dtable = new DataTable();

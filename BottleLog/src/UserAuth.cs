@@ -80,11 +80,11 @@ namespace BottleLog
         }
 
         // True when the password already belongs to another user (excludes that user's id).
-        public static bool PasswordInUse(SqlConnection con, string password, int excludeCrId)
+        public static bool PasswordInUse(SqlConnection con, string password, int excludeUserId)
         {
             using (var cmd = new SqlCommand("select PasswordHash from Users where UserId<>@UserId and PasswordHash is not null", con))
             {
-                cmd.Parameters.AddWithValue("@UserId", excludeCrId);
+                cmd.Parameters.AddWithValue("@UserId", excludeUserId);
                 using (SqlDataReader rd = cmd.ExecuteReader())
                     while (rd.Read())
                         if (PasswordHasher.Verify(password, rd.GetString(0))) return true;
