@@ -81,13 +81,13 @@ namespace BottleLog
                 SqlDataAdapter sda = new SqlDataAdapter();
                 sda.SelectCommand = com;
                 sda.Fill(dt2);
-                int a = 0;
+                int sold = 0;
 
                 if (dt2.Rows.Count != 0)
                 {
                     // Only the first SaleMaster row is counted, so if several sale rows exist for
                     // this product and date, the later ones are left out of the sold figure.
-                    a = a + Convert.ToInt32(dt2.Rows[0][0]);
+                    sold = sold + Convert.ToInt32(dt2.Rows[0][0]);
                 }
 
                 dt3.Rows.Clear();
@@ -98,15 +98,15 @@ namespace BottleLog
                 SqlDataAdapter sd1 = new SqlDataAdapter();
                 sd1.SelectCommand = c1;
                 sd1.Fill(dt3);
-                double bo = 0;
+                double received = 0;
 
                 if (dt3.Rows.Count != 0)
                 {
-                    for (int abc = 0; abc < dt3.Rows.Count; abc++)
+                    for (int j = 0; j < dt3.Rows.Count; j++)
                     {
                         // Received stock adds up every PurchaseMaster row for the product and
                         // date, so two deliveries of 12 and 6 show as 18.
-                        bo = bo + Convert.ToDouble(dt3.Rows[abc][0]);
+                        received = received + Convert.ToDouble(dt3.Rows[j][0]);
                     }
                 }
                 dt4.Rows.Clear();
@@ -143,8 +143,8 @@ namespace BottleLog
                     dr[8] = "0";
                 }
                
-                dr[6] = bo;//received
-                dr[7] = a;//sold
+                dr[6] = received;
+                dr[7] = sold;
                
                 dtbl.Rows.Add(dr);
             }
