@@ -452,7 +452,7 @@ namespace BottleLog
             this.Name = "Report_Daily_ItemwiseSale";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Report_Daily_ItemwiseSale";
-            this.Load += new System.EventHandler(this.TotalSale_Load);
+            this.Load += new System.EventHandler(this.Report_Daily_ItemwiseSale_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();

@@ -21,7 +21,7 @@ namespace BottleLog
             Theme.Apply(this);
         }
 
-        private void TotalSale_Load(object sender, System.EventArgs e)
+        private void Report_Daily_ItemwiseSale_Load(object sender, System.EventArgs e)
         {
             loadDataTimer.Start();
         }

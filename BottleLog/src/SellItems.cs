@@ -134,7 +134,7 @@ namespace BottleLog
             }
         }
 
-        private void SellManually_Load(object sender, EventArgs e)
+        private void SellItems_Load(object sender, EventArgs e)
         {
             // Only yesterday and today can be picked. The picker also starts disabled until
             // "Enable Date" is toggled.
@@ -719,7 +719,7 @@ namespace BottleLog
         /// space is part of the name typed. txtBarcode_KeyPress also drops spaces so a scanned
         /// code never holds one.
         /// </summary>
-        private void SellManually_KeyDown(object sender, KeyEventArgs e)
+        private void SellItems_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Space && !comboItemName.ContainsFocus)
             {
@@ -1903,8 +1903,8 @@ namespace BottleLog
             this.Name = "SellItems";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "SellItems";
-            this.Load += new EventHandler(this.SellManually_Load);
-            this.KeyDown += new KeyEventHandler(this.SellManually_KeyDown);
+            this.Load += new EventHandler(this.SellItems_Load);
+            this.KeyDown += new KeyEventHandler(this.SellItems_KeyDown);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxHelp)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxViewSale)).EndInit();

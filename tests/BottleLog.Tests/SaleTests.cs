@@ -65,12 +65,12 @@ namespace BottleLog.Tests
                 // A space typed in the item name box is part of the name, not a new customer.
                 int rows = form.dgSoldItems.Rows.Count;
                 AppFixture.Find<ComboBox>(form, "comboItemName").Focus();
-                AppFixture.Raise(form, "SellManually_KeyDown", new KeyEventArgs(Keys.Space));
+                AppFixture.Raise(form, "SellItems_KeyDown", new KeyEventArgs(Keys.Space));
                 Assert.Equal(rows, form.dgSoldItems.Rows.Count);
                 Assert.Equal("120", AppFixture.Find<TextBox>(form, "txtAmountPaidinManuallySell").Text);
 
                 AppFixture.Find<TextBox>(form, "txtBarcode").Focus();
-                AppFixture.Raise(form, "SellManually_KeyDown", new KeyEventArgs(Keys.Space));
+                AppFixture.Raise(form, "SellItems_KeyDown", new KeyEventArgs(Keys.Space));
                 Assert.Equal("", form.dgSoldItems.Rows[0].Cells[0].Value);
                 Assert.Equal("0", AppFixture.Find<TextBox>(form, "txtAmountPaidinManuallySell").Text);
             }
